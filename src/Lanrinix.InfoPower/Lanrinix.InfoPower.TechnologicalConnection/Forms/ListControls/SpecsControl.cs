@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using Lanrinix.InfoPower.TechnologicalConnection.Forms.SearchFilter;
+using Lanrinix.InfoPower.Hibernate.Objects;
+
+namespace Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls
+{
+    public class SpecsControlProxy : BaseListControl<Spec>
+    {
+        public SpecsControlProxy()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Lanrinix.InfoPower.Hibernate.Objects;
+using Lanrinix.InfoPower.Hibernate.Objects.EntityTypes;
+using System.ComponentModel;
+
+namespace Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls
+{
+    [DesignTimeVisible(false)]
+    public class TCApplicationsControlProxy : BaseListControl<TCApplication>
+    {
+        public TCApplicationsControlProxy()
+        {
+        }
+    }
+}
