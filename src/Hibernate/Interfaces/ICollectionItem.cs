@@ -1,0 +1,7 @@
+namespace Lanrinix.InfoPower.Hibernate.Interfaces
+{
+    public interface ICollectionItem
+    {
+        ICollectionItemId ItemID { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lanrinix.InfoPower.Hibernate.Interfaces
+{
+    public interface ICollectionItemId
+    {
+        int CollectionItemNum { get; }
+    }
+}

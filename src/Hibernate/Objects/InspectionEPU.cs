@@ -1,0 +1,7 @@
+namespace Lanrinix.InfoPower.Hibernate.Objects
+{
+    public class InspectionEPU
+    {
+        public virtual int InspectionEPUID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lanrinix.InfoPower.Hibernate.Objects
+{
+    public enum TCContractState
+    {
+        Payed = 1
+    }
+}

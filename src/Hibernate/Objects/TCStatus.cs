@@ -1,0 +1,14 @@
+namespace Lanrinix.InfoPower.Hibernate.Objects
+{
+    public enum TCStatus
+    {
+        All = 0,
+        Start = 1,
+        NoEndDate = 2,
+        NoTU = 3,
+        NoContract = 4,
+        Hurrying4 = 5,
+        Over = 6,
+        Old = 8
+    }
+}
