@@ -7,7 +7,6 @@ using System.Reflection;
 using NHibernate;
 using Lanrinix.Controls;
 using Lanrinix.InfoPower.Hibernate.Interfaces;
-using Lanrinix.ValueFormatter;
 
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Controls

@@ -1,4 +1,3 @@
-using Lanrinix.InfoPower.Hibernate.Dao;
 using System.Windows.Forms;
 using LanrinixPower;
 using Lanrinix.InfoPower.Hibernate.Objects;

@@ -269,7 +269,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
                 NHibernate.Criterion.DetachedCriteria.For<Building>();
             crit.Add(NHibernate.Criterion.Restrictions.Eq("AddressBase.Localition", adrBase.Localition));
             if (adrBase.Street == null)
-                crit.Add(NHibernate.Criterion.Restrictions.IsNull("AddressBase.Building"));
+                crit.Add(NHibernate.Criterion.Restrictions.IsNull("AddressBase.Street"));
             else
                 crit.Add(NHibernate.Criterion.Restrictions.Eq("AddressBase.Street", adrBase.Street));
             if (adrBase.Building != String.Empty && adrBase.Building != null)

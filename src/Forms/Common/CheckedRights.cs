@@ -4,9 +4,7 @@ using Lanrinix.Controls;
 using Lanrinix.InfoPower.Hibernate;
 using NHibernate.Criterion;
 using NHibernate;
-using Lanrinix.Converters;
 using Lanrinix.InfoPower.Hibernate.Objects;
-using Excel = Microsoft.Office.Interop.Excel;
 using Lanrinix.InfoPower.Hibernate.Interfaces;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms

@@ -18,7 +18,6 @@ using Lanrinix.InfoPower.TechnologicalConnection.Controls;
 using Lanrinix.Controls;
 using NHibernate.Type;
 using System.CodeDom;
-using Lanrinix.Word.Interfaces;
 using Lanrinix.WordConnector;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection
@@ -1387,7 +1386,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 								object clmObj = (valueObj as System.Collections.IList)[i];
 								object clmObjId =
 									Program.InfoPowerRepository.SessionFactory.GetClassMetadata(
-									collItemType).GetIdentifier(clmObj, EntityMode.Poco);
+									collItemType).GetIdentifier(clmObj);
 								int indx = -1;
 								foreach (DataGridViewRow dgvr in dgv.Rows)
 								{
@@ -1419,7 +1418,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 								{
 									object clmObjId =
 										Program.InfoPowerRepository.SessionFactory.GetClassMetadata(
-										collItemType).GetIdentifier(clmObj, EntityMode.Poco);
+										collItemType).GetIdentifier(clmObj);
 									if (clmObjId.Equals(dgvr.Cells[curCol.Name].Value))
 									{
 										curClmObj = clmObj;
@@ -1440,7 +1439,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 									if (curCol != null && curClmObj != null)
 										dgvr.Cells[curCol.Name].Value =
 											Program.InfoPowerRepository.SessionFactory.GetClassMetadata(
-											collItemType).GetIdentifier(curClmObj, EntityMode.Poco);
+											collItemType).GetIdentifier(curClmObj);
 								}
 								else
 								{

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Lanrinix.InfoPower.LanrinixControls;
+using Lanrinix.InfoPower.Hibernate.Frameworks;
 using NHibernate;
 using Lanrinix.InfoPower.Hibernate.Objects;
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Lanrinix.InfoPower.DataAccess;
 using Lanrinix.InfoPower.Hibernate.Objects;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls

@@ -1,5 +1,5 @@
 using System;
-using Lanrinix.InfoPower.Hibernate.Objects.TCApplication;
+using Lanrinix.InfoPower.Hibernate.Objects;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing;

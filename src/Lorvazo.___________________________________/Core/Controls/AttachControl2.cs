@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using Lanrinix.InfoPower.Hibernate.Objects;
-using Lanrinix.InfoPower.Hibernate.Objects.EntityTypes;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
 {
@@ -78,7 +77,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
             }
             set
             {
-                document = value;
+                document = value; isEmpty = false;
                 if (value == null)
                 {
                     document = new StoreDocument(storeDocumentType);

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using Lanrinix.InfoPower.BLL.DTO;
+using Lanrinix.InfoPower.Hibernate.Frameworks;
 using Lanrinix.InfoPower.Hibernate.Objects;
-using Lanrinix.InfoPower.TechnologicalConnection.BLL;
-using Lanrinix.UI;
-using Lanrinix.Utils;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms 
 {

@@ -1,10 +1,5 @@
 using System.Windows.Forms;
-using Lanrinix.InfoPower.Hibernate.QueryHandler;
-using Lanrinix.InfoPower.ToolKit.Utils;
-using Lanrinix.InfoPower.Hibernate.Objects.Dictionaries;
-using Lanrinix.InfoPower.TechnologicalConnection.Basic;
-using Lanrinix.InfoPower.Hibernate.Objects.ApplicationProcessing;
-using Lanrinix.InfoPower.Tools;
+using Lanrinix.InfoPower.Hibernate.Frameworks;
 using Lanrinix.InfoPower.Hibernate.Objects;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms

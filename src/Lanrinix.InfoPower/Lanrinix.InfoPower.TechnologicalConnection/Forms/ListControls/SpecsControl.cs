@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Lanrinix.InfoPower.TechnologicalConnection.Forms.SearchFilter;
 using Lanrinix.InfoPower.Hibernate.Objects;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls

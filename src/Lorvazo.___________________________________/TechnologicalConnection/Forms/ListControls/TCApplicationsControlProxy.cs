@@ -1,5 +1,4 @@
 using Lanrinix.InfoPower.Hibernate.Objects;
-using Lanrinix.InfoPower.Hibernate.Objects.EntityTypes;
 using System.ComponentModel;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls

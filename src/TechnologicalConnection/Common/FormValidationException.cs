@@ -1,0 +1,11 @@
+using System;
+
+namespace Lanrinix.InfoPower.TechnologicalConnection.Common
+{
+    public class FormValidationException : Exception
+    {
+        public FormValidationException()
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
+{
+    public class ExecutorControl : ExecutorControl2
+    {
+    }
+}

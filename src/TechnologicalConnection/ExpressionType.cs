@@ -1,0 +1,4 @@
+namespace Lanrinix.InfoPower.TechnologicalConnection
+{
+    public enum ExpressionType { Not, Ge, Le }
+}

@@ -1,0 +1,8 @@
+using Lanrinix.InfoPower.Hibernate.Objects;
+
+namespace Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls
+{
+    public class BuildingsControl : BaseListControl<Building>
+    {
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Windows.Forms;
+using Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls;
+
+namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
+{
+    public class MainForm : Form
+    {
+        private readonly MenuStrip menu = new MenuStrip();
+        private readonly TabControl tabs = new TabControl();
+        private readonly TCApplicationsControls applications = new TCApplicationsControls();
+        private readonly SpecsControl specs = new SpecsControl();
+        private readonly ContractsControl contracts = new ContractsControl();
+        private readonly InspectionEPUControlProxy inspections = new InspectionEPUControlProxy();
+        private readonly ConsumingObjectsControl consumingObjects = new ConsumingObjectsControl();
+
+        public MainForm()
+        {
+            Text = "Технологическое присоединение";
+            Size = new System.Drawing.Size(1000, 700);
+            tabs.Dock = DockStyle.Fill;
+            AddList("Заявки", applications);
+            AddList("Технические условия", specs);
+            AddList("Договоры", contracts);
+            AddList("Осмотры ЭПУ", inspections);
+            AddList("Объекты", consumingObjects);
+            menu.Items.Add("Настройки", null, Settings_Click);
+            Controls.Add(tabs);
+            Controls.Add(menu);
+            MainMenuStrip = menu;
+        }
+
+        private void AddList(string title, UserControl list)
+        {
+            TabPage page = new TabPage(title);
+            list.Dock = DockStyle.Fill;
+            page.Controls.Add(list);
+            tabs.TabPages.Add(page);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            InitList(applications);
+            InitList(specs);
+            InitList(contracts);
+            InitList(inspections);
+            InitList(consumingObjects);
+        }
+
+        private static void InitList<T>(BaseListControl<T> list) where T : class
+        {
+            list.Session = Program.InfoPowerRepository.Session;
+            list.InitReflect();
+        }
+
+        private void Settings_Click(object sender, EventArgs e)
+        {
+            if (COMConnector.Setup())
+            {
+                if (MessageBox.Show("Настройки системы были изменены! \nДля применения новых настроек следует перезапустить приложение. \nНажмите \"Да\", чтобы перезапустить приложение сейчас.", "Изменение настроек системы", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    Application.Restart();
+            }
+        }
+    }
+}
