@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
+using Lanrinix.InfoPower.Hibernate.Objects;
 using Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls;
+using Lanrinix.InfoPower.TechnologicalConnection.Reports;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 {
@@ -11,6 +13,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         private readonly TCApplicationsControls applications = new TCApplicationsControls();
         private readonly SpecsControl specs = new SpecsControl();
         private readonly ContractsControl contracts = new ContractsControl();
+        private readonly ActsControlsProxy acts = new ActsControlsProxy();
         private readonly InspectionEPUControlProxy inspections = new InspectionEPUControlProxy();
         private readonly ConsumingObjectsControl consumingObjects = new ConsumingObjectsControl();
 
@@ -22,8 +25,15 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             AddList("Заявки", applications);
             AddList("Технические условия", specs);
             AddList("Договоры", contracts);
+            AddList("Акты", acts);
             AddList("Осмотры ЭПУ", inspections);
             AddList("Объекты", consumingObjects);
+            ToolStripMenuItem print = new ToolStripMenuItem("Печать в Excel");
+            print.DropDownItems.Add("Список заявок", null, delegate { new PatternExcel().PrintTCApplicationsReport(applications.FilterValues, applications.Grid); });
+            print.DropDownItems.Add("Список объектов", null, delegate { new PatternExcel().PrintConsumersReport(consumingObjects.FilterValues, consumingObjects.Grid); });
+            print.DropDownItems.Add("Заявка", null, PrintApplication_Click);
+            print.DropDownItems.Add("Технические условия", null, PrintSpec_Click);
+            menu.Items.Add(print);
             menu.Items.Add("Настройки", null, Settings_Click);
             Controls.Add(tabs);
             Controls.Add(menu);
@@ -44,6 +54,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             InitList(applications);
             InitList(specs);
             InitList(contracts);
+            InitList(acts);
             InitList(inspections);
             InitList(consumingObjects);
         }
@@ -52,6 +63,19 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         {
             list.Session = Program.InfoPowerRepository.Session;
             list.InitReflect();
+        }
+
+        private void PrintApplication_Click(object sender, EventArgs e)
+        {
+            TCApplication app = applications.CurrentSelected;
+            if (app != null)
+                new PatternExcel().PrintTCApplicationReport(app, app.ConsumerClassID == ConsumerCategories.Category1 ? 1 : 2);
+        }
+
+        private void PrintSpec_Click(object sender, EventArgs e)
+        {
+            if (specs.CurrentSelected != null)
+                new PatternExcel().PrintTCSpecReport(specs.CurrentSelected);
         }
 
         private void Settings_Click(object sender, EventArgs e)

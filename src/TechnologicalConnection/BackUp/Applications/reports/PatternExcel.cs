@@ -5,7 +5,6 @@ using Lanrinix.InfoPower.Hibernate.Objects;
 using Lanrinix.ExcelConnector.Interfaces;
 using Lanrinix.ExcelConnector;
 using Lanrinix.InfoPower.Hibernate;
-using Lanrinix.InfoPower.TechnologicalConnection.Applications;
 using System.Windows.Forms;
 using System.IO;
 using NHibernate;

@@ -1,0 +1,10 @@
+namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
+{
+    public enum TCSpecReportType
+    {
+        Attachment,
+        Confirmation,
+        Temporary,
+        BuildingObject
+    }
+}
