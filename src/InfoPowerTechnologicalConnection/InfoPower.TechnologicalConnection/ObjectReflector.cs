@@ -926,7 +926,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 			dataSource.Insert(0, new EmptyDictValue());
 			if (dataSource is List<IDictEntry>)
 				(dataSource as List<IDictEntry>).Sort();
-			comboBox.DataSource = dataSource;
+			comboBox.DataSource = new List<IDictEntry>(dataSource).ToArray();
 			comboBox.DisplayMember = "DictDescr";
 			comboBox.ValueMember = "DictID";
 			comboBox.DropDown -= Utils.ComboBox_DropDown;
