@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using NHibernate;
 using NHibernate.Criterion;
 using Lanrinix.InfoPower.Hibernate;
-using Lanrinix.InfoPower.DataAccess;
 using Lanrinix.InfoPower.TechnologicalConnection;
 using Lanrinix.InfoPower.Hibernate.Objects;
 using System.Collections;
@@ -92,6 +91,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 AddressBase baseAdress = new AddressBase();
                 baseAdress.Localition = GetLocalValue(b.Address.Localition, oldSession, backupSession);
                 baseAdress.Street = GetLocalValue(b.Address.Street, oldSession, backupSession);
+                baseAdress.Building = b.Address.Building;
                 baseAdress.Estate = b.Address.Estate;
                 baseAdress.EstateType = b.Address.EstateType;
                 baseAdress.Fraction = b.Address.Fraction;
@@ -420,11 +420,11 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                     );
             }
              
+            backUpConttract.ContractNumber = contract.ContractNumber;
             session.Save(backUpConttract);
             if (backUpConttract.ContractBinary != null)
                 session.Save(backUpConttract.ContractBinary);
             tcApplication.Contract = backUpConttract;
-            backUpConttract.ContractNumber = contract.ContractNumber;
             backUpConttract.ConclusionDate = contract.ConclusionDate;
             backUpConttract.Cost = contract.Cost;
             backUpConttract.CompanyPercent = contract.CompanyPercent;

@@ -30,6 +30,11 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            if (Array.Exists(args, a => string.Equals(a, "/backup", StringComparison.OrdinalIgnoreCase)))
+            {
+                Application.Run(new BackUpMainForm());
+                return;
+            }
             StartInit();
             Application.Run(new MainForm());
             SaveUserSettings();
