@@ -1,9 +1,6 @@
-using System;
-using Lanrinix.InfoPower.Hibernate.Interfaces;
-
 namespace Lanrinix.InfoPower.Hibernate.Objects
 {
-    public class ConnectionTariff : IDictEntry, IComparable
+    public class ConnectionTariff : DictEntry
     {
         public virtual int TariffID { get; set; }
 
@@ -13,22 +10,14 @@ namespace Lanrinix.InfoPower.Hibernate.Objects
 
         public virtual double CostConst { get; set; }
 
-        public virtual int DictID
+        public override int DictID
         {
             get { return TariffID; }
         }
 
-        public virtual string DictDescr
+        public override string DictDescr
         {
             get { return Description; }
-        }
-
-        public virtual int CompareTo(object obj)
-        {
-            IDictEntry other = obj as IDictEntry;
-            if (other == null || other.DictID == 0)
-                return 1;
-            return string.Compare(DictDescr, other.DictDescr, StringComparison.CurrentCulture);
         }
     }
 }

@@ -1,30 +1,21 @@
 using System;
-using Lanrinix.InfoPower.Hibernate.Interfaces;
 
 namespace Lanrinix.InfoPower.Hibernate.Objects
 {
-    public class ConsumingObjectType : IDictEntry, IComparable
+    public class ConsumingObjectType : DictEntry
     {
         public virtual int ConsumingObjectTypeID { get; set; }
 
         public virtual string Description { get; set; }
 
-        public virtual int DictID
+        public override int DictID
         {
             get { return ConsumingObjectTypeID; }
         }
 
-        public virtual string DictDescr
+        public override string DictDescr
         {
             get { return Description; }
-        }
-
-        public virtual int CompareTo(object obj)
-        {
-            IDictEntry other = obj as IDictEntry;
-            if (other == null || other.DictID == 0)
-                return 1;
-            return string.Compare(DictDescr, other.DictDescr, StringComparison.CurrentCulture);
         }
     }
 }

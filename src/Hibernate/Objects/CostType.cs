@@ -1,9 +1,8 @@
 using System;
-using Lanrinix.InfoPower.Hibernate.Interfaces;
 
 namespace Lanrinix.InfoPower.Hibernate.Objects
 {
-    public class CostType : IDictEntry, IComparable
+    public class CostType : DictEntry
     {
         public virtual int CostTypeID { get; set; }
 
@@ -15,22 +14,14 @@ namespace Lanrinix.InfoPower.Hibernate.Objects
 
         public virtual decimal CostMechanical { get; set; }
 
-        public virtual int DictID
+        public override int DictID
         {
             get { return CostTypeID; }
         }
 
-        public virtual string DictDescr
+        public override string DictDescr
         {
             get { return Description; }
-        }
-
-        public virtual int CompareTo(object obj)
-        {
-            IDictEntry other = obj as IDictEntry;
-            if (other == null || other.DictID == 0)
-                return 1;
-            return string.Compare(DictDescr, other.DictDescr, StringComparison.CurrentCulture);
         }
     }
 }

@@ -1,9 +1,8 @@
 using System;
-using Lanrinix.InfoPower.Hibernate.Interfaces;
 
 namespace Lanrinix.InfoPower.Hibernate.Objects
 {
-    public class TCApplicationAttachmentType : IDictEntry, IComparable
+    public class TCApplicationAttachmentType : DictEntry
     {
         public virtual int TCApplicationAttachmentTypeID { get; set; }
 
@@ -15,22 +14,14 @@ namespace Lanrinix.InfoPower.Hibernate.Objects
 
         public virtual bool? Hide { get; set; }
 
-        public virtual int DictID
+        public override int DictID
         {
             get { return TCApplicationAttachmentTypeID; }
         }
 
-        public virtual string DictDescr
+        public override string DictDescr
         {
             get { return AttachmentTypeName; }
-        }
-
-        public virtual int CompareTo(object obj)
-        {
-            IDictEntry other = obj as IDictEntry;
-            if (other == null || other.DictID == 0)
-                return 1;
-            return string.Compare(DictDescr, other.DictDescr, StringComparison.CurrentCulture);
         }
     }
 }

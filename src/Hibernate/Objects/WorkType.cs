@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Lanrinix.InfoPower.Hibernate.Interfaces;
 
 namespace Lanrinix.InfoPower.Hibernate.Objects
 {
-    public class WorkType : IDictEntry, IComparable
+    public class WorkType : DictEntry
     {
         public WorkType()
         {
@@ -27,22 +26,14 @@ namespace Lanrinix.InfoPower.Hibernate.Objects
 
         public virtual IList<WorkTypeParam> WorkTypeParams { get; set; }
 
-        public virtual int DictID
+        public override int DictID
         {
             get { return WorkTypeID; }
         }
 
-        public virtual string DictDescr
+        public override string DictDescr
         {
             get { return Description; }
-        }
-
-        public virtual int CompareTo(object obj)
-        {
-            IDictEntry other = obj as IDictEntry;
-            if (other == null || other.DictID == 0)
-                return 1;
-            return string.Compare(DictDescr, other.DictDescr, StringComparison.CurrentCulture);
         }
 
         public override string ToString()
