@@ -12,14 +12,13 @@ using Lanrinix.Controls.TreeDataGridView;
 using Lanrinix.InfoPower.Hibernate;
 
 using LanrinixPower;
-using Lanrinix.InfoPower.Hibernate.Log;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 	public partial class InvestForm : Form {
 		const String allWork = "Все работы";
 
 		IList<SpecItem> list = null;
-		IDictionary<WorkType, IList<SpecItem>> associations = new Dictionary<WorkType, IList<SpecItem>>();
+		Dictionary<WorkType, IList<SpecItem>> associations = new Dictionary<WorkType, IList<SpecItem>>();
 		IDictionary<PowerObject, IList<PowerObject>> heads = new Dictionary<PowerObject, IList<PowerObject>>();
 
 		bool templateFlag = false;
@@ -104,7 +103,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 						}
 						else {
 							if (!k.SigningApplicantDate.HasValue ||
-								!k.SigningApplicantDate.HasValue) {
+								!k.SigningCompanyDate.HasValue) {
 								list.RemoveAt(i);
 							}
 						}
@@ -550,10 +549,13 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 					DataGridViewCell cell2 = row.Cells[ColumnCost2.Index];
 					DataGridViewCell cell3 = row.Cells[ColumnCost3.Index];
 					if (cell1.Tag == null && cell2.Tag == null && cell3.Tag == null) continue;
-					SpecItem si = list[row.Index];
+					SpecItem si = FindSpecItem(list, row);
 
 					if (cell1.Tag is bool && !((bool)cell1.Tag)) {
 						si.SpecItemCost = null;
+						SpecItemCost oldCost = Session.Get<SpecItemCost>(si.Id);
+						if (oldCost != null)
+							Session.Delete(oldCost);
 					}
 					else {
 						Decimal val1 = (Decimal)cell1.Value, val2 = (Decimal)cell2.Value, val3 = (Decimal)cell3.Value;
@@ -830,7 +832,9 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			if (e.ColumnIndex == ColumnFormula.Index) {
 				if (listWorks.SelectedItem == null || !associations.TryGetValue((WorkType)listWorks.SelectedItem, out IList<SpecItem> list))
 					return;
-				SpecItem si = list[e.RowIndex];
+				SpecItem si = FindSpecItem(list, treeGridView1.Rows[e.RowIndex]);
+				if (si == null)
+					return;
 				si.SpecItemCost = null;
 
 				DataGridViewRow row = this.treeGridView1.Rows[e.RowIndex];
@@ -853,6 +857,16 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 				row.Cells[ColumnAll.Index].Value = (cost * (1.0M + numericPIR.Value / 100.0M));
 				cell1.Tag = false;
 			}
+		}
+
+		private SpecItem FindSpecItem(IList<SpecItem> items, DataGridViewRow row)
+		{
+			foreach (SpecItem item in items)
+			{
+				if (item.Id.Equals(row.Cells[ColumnID.Index].Value))
+					return item;
+			}
+			return null;
 		}
 
 		private void treeGridView1_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e) {

@@ -61,6 +61,8 @@ namespace Lanrinix.InfoPower.Hibernate.Frameworks
 
         protected virtual void BaseEditorFormGeneric_Load(object sender, EventArgs e)
         {
+            btnSave.Location = new Point(ClientSize.Width - btnSave.Width - 12, ClientSize.Height - btnSave.Height - 3);
+            labelExecutorBase.Top = ClientSize.Height - labelExecutorBase.Height - 8;
             HandSession(this);
             reflector = new ObjectReflector(this, errorProvider, Session);
             reflector.SetValidations();

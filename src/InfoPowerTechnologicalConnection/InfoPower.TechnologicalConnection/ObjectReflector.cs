@@ -1163,7 +1163,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 							break;
 						case DataControlEnum.TextBox:
 						case DataControlEnum.MaskedTextBox:
-							ctr.Text = val != null ? val.ToString() : null;
+							ctr.Text = val != null ? val.ToString() : string.Empty;
 							break;
 						case DataControlEnum.RadioButton:
 							if (val == null) val = false;

@@ -449,7 +449,6 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             if (openContractPath != string.Empty && File.Exists(openContractPath))
             {
                 byte[] originalBytes = EditObject.ContractBinary.Binaries;
-                FileSecurity fs = File.GetAccessControl(openContractPath);
                 Byte[] nowBytes = new Byte[1];
 
                 try

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Lanrinix.InfoPower.Hibernate.Objects;
 using Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls;
@@ -28,12 +29,25 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             AddList("Акты", acts);
             AddList("Осмотры ЭПУ", inspections);
             AddList("Объекты", consumingObjects);
+            ToolStripMenuItem newApplication = new ToolStripMenuItem("Новая заявка");
+            foreach (ConsumerCategories category in Enum.GetValues(typeof(ConsumerCategories)).Cast<ConsumerCategories>().Distinct())
+            {
+                ConsumerCategories itemCategory = category;
+                newApplication.DropDownItems.Add(TCApplication.Title(itemCategory), null, delegate { new TCApplicationForm(itemCategory).Show(this); });
+            }
+            menu.Items.Add(newApplication);
+            menu.Items.Add("Копировать заявку", null, CopyApplication_Click);
+            applications.Choose += Applications_Choose;
+            specs.Choose += Specs_Choose;
+            contracts.Choose += Contracts_Choose;
+            acts.Choose += Acts_Choose;
             ToolStripMenuItem print = new ToolStripMenuItem("Печать в Excel");
             print.DropDownItems.Add("Список заявок", null, delegate { new PatternExcel().PrintTCApplicationsReport(applications.FilterValues, applications.Grid); });
             print.DropDownItems.Add("Список объектов", null, delegate { new PatternExcel().PrintConsumersReport(consumingObjects.FilterValues, consumingObjects.Grid); });
             print.DropDownItems.Add("Заявка", null, PrintApplication_Click);
             print.DropDownItems.Add("Технические условия", null, PrintSpec_Click);
             menu.Items.Add(print);
+            menu.Items.Add("Инвестпрограмма", null, delegate { new InvestForm().Show(this); });
             menu.Items.Add("Настройки", null, Settings_Click);
             Controls.Add(tabs);
             Controls.Add(menu);
@@ -63,6 +77,37 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         {
             list.Session = Program.InfoPowerRepository.Session;
             list.InitReflect();
+        }
+
+        private void CopyApplication_Click(object sender, EventArgs e)
+        {
+            TCApplication selected = applications.CurrentSelected;
+            if (selected != null)
+                new TCApplicationForm(selected.TCApplicationID) { NewApplication = true }.Show(this);
+        }
+
+        private void Applications_Choose(object sender, ChooseResult e)
+        {
+            if (e.DialogResult == DialogResult.OK)
+                new TCApplicationForm(applications.CurrentSelected.TCApplicationID).Show(this);
+        }
+
+        private void Specs_Choose(object sender, ChooseResult e)
+        {
+            if (e.DialogResult == DialogResult.OK)
+                new SpecForm(specs.CurrentSelected.SpecID).Show(this);
+        }
+
+        private void Contracts_Choose(object sender, ChooseResult e)
+        {
+            if (e.DialogResult == DialogResult.OK)
+                new ContractForm(contracts.CurrentSelected.ContractID).Show(this);
+        }
+
+        private void Acts_Choose(object sender, ChooseResult e)
+        {
+            if (e.DialogResult == DialogResult.OK)
+                new ActForm(acts.CurrentSelected.ActID).Show(this);
         }
 
         private void PrintApplication_Click(object sender, EventArgs e)

@@ -9,7 +9,6 @@ using Lanrinix.InfoPower.Hibernate.Objects;
 using Lanrinix.InfoPower.TechnologicalConnection.Controls;
 using Lanrinix.InfoPower.TechnologicalConnection.Dialogs;
 using NHibernate.Criterion;
-using Lanrinix.InfoPower.Math;
 using Lanrinix.InfoPower.TechnologicalConnection.Properties;
 
 namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
@@ -371,7 +370,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                             continue;
                         dgvWorks[colName, 1].Value = valueNode.InnerText;
                     }
-                    string mainPersent = dgvWorks[ColumnCost1.Index, 1].Value != null ? dgvWorks[ColumnCost1.Index, 1].Value.ToString() : string.Empty;
+                    string mainPersent = dgvWorks[ColumnCost1.Index, 1].Value != null ? dgvWorks[ColumnCost1.Index, 1].Value.ToString() : "0";
                     dgvWorks[ColumnAll.Index, 1].Value = decimal.Parse(mainPersent) * (1 + pir / 100);
                 }
             }
@@ -389,7 +388,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                             continue;
                         dgvWorks[colName, 2].Value = valueNode.InnerText;
                     }
-                    string mainPersent = dgvWorks[ColumnCost1.Index, 2].Value != null ? dgvWorks[ColumnCost1.Index, 2].Value.ToString() : string.Empty;
+                    string mainPersent = dgvWorks[ColumnCost1.Index, 2].Value != null ? dgvWorks[ColumnCost1.Index, 2].Value.ToString() : "0";
                     dgvWorks[ColumnAll.Index, 2].Value = decimal.Parse(mainPersent)*(1 + pir / 100);
                 }
                 else
@@ -404,7 +403,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                                 continue;
                             dgvWorks[colName, 2].Value = valueNode.InnerText;
                         }
-                        string mainPersent = dgvWorks[ColumnCost1.Index, 2].Value != null ? dgvWorks[ColumnCost1.Index, 2].Value.ToString() : string.Empty;
+                        string mainPersent = dgvWorks[ColumnCost1.Index, 2].Value != null ? dgvWorks[ColumnCost1.Index, 2].Value.ToString() : "0";
                         dgvWorks[ColumnAll.Index, 2].Value = decimal.Parse(mainPersent)*(1 + pir / 100);
                     }
                 }
@@ -765,7 +764,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             }
         }
 
-        protected override void Program_ObjectChange(Program.Actions action, int id, object obj, Control source)
+        protected override void Program_ObjectChange(Actions action, int id, object obj, Control source)
         {
             base.Program_ObjectChange(action, id, obj, source);
         }

@@ -1,0 +1,11 @@
+using System;
+
+namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
+{
+    public interface IGenericProperty
+    {
+        object Value { get; }
+
+        Attribute[] Attributes { get; }
+    }
+}
