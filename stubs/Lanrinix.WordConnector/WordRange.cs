@@ -323,6 +323,10 @@ namespace Lanrinix.WordConnector.MSO
         public void Add(string name, IRange range)
         {
             BookmarkStart old = Find(document, name);
+            var target = (WordRange)range;
+            string id = document.NextBookmarkId().ToString();
+            WordRange.InsertAfter(target.StartParent, target.StartAfter, new BookmarkStart { Name = name, Id = id });
+            WordRange.InsertBefore(target.EndParent, target.EndBefore, new BookmarkEnd { Id = id });
             if (old != null)
             {
                 BookmarkEnd oldEnd = End(document, old);
@@ -330,10 +334,6 @@ namespace Lanrinix.WordConnector.MSO
                     oldEnd.Remove();
                 old.Remove();
             }
-            var target = (WordRange)range;
-            string id = document.NextBookmarkId().ToString();
-            WordRange.InsertAfter(target.StartParent, target.StartAfter, new BookmarkStart { Name = name, Id = id });
-            WordRange.InsertBefore(target.EndParent, target.EndBefore, new BookmarkEnd { Id = id });
         }
 
         internal static BookmarkStart Find(WordDocument document, string name)

@@ -549,12 +549,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
         private void comboTariff_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (EditObject != null && numRubly.Value == 0 && EditObject.TCApplication.Pmax.HasValue)
+            if (application != null && numRubly.Value == 0 && application.Pmax.HasValue)
             {
                 ConnectionTariff tariff = comboTariff.SelectedItem as ConnectionTariff;
                 if (tariff != null)
                 {
-                    numRubly.Value = Convert.ToDecimal(tariff.CostConst + tariff.Cost * EditObject.TCApplication.Pmax.Value);
+                    numRubly.Value = Convert.ToDecimal(tariff.CostConst + tariff.Cost * application.Pmax.Value);
                 }
             }
         }
