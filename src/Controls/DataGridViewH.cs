@@ -35,6 +35,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
         /// Шаблонная строка для создания новых, содержит ячейки.
         /// </summary>
         private DataGridViewRow templateRow = null;
+        private bool settingDictValue;
+
+        public DataGridViewH()
+        {
+            BindingContext = new BindingContext();
+        }
 
         /// <summary>
         /// Устанавливает отображение колонок грида, грид очищается - удаляется все содержимое и колонки.
@@ -308,5 +314,58 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
             return rows;
         }
 
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            IDictEntry[] entries = DictEntries(e.ColumnIndex, e.RowIndex);
+            if (entries != null && e.Value is int)
+            {
+                foreach (IDictEntry entry in entries)
+                {
+                    if (entry.DictID == (int)e.Value)
+                    {
+                        e.Value = entry.DictDescr;
+                        e.FormattingApplied = true;
+                        break;
+                    }
+                }
+            }
+            base.OnCellFormatting(e);
+        }
+
+        protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+        {
+            if (DictEntries(CurrentCell.ColumnIndex, CurrentCell.RowIndex) != null)
+                ((ComboBox)e.Control).SelectedValue = CurrentCell.Value ?? 0;
+            base.OnEditingControlShowing(e);
+        }
+
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            ComboBox comboBox = EditingControl as ComboBox;
+            if (comboBox != null && !settingDictValue && CurrentCellAddress.X == e.ColumnIndex && CurrentCellAddress.Y == e.RowIndex
+                && DictEntries(e.ColumnIndex, e.RowIndex) != null)
+            {
+                settingDictValue = true;
+                CurrentCell.Value = Equals(comboBox.SelectedValue, 0) ? null : comboBox.SelectedValue;
+                settingDictValue = false;
+                return;
+            }
+            base.OnCellValueChanged(e);
+        }
+
+        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+        {
+            if (AllowUserToAddRows && e.RowIndex == Rows.Count)
+                return;
+            base.OnRowsRemoved(e);
+        }
+
+        private IDictEntry[] DictEntries(int columnIndex, int rowIndex)
+        {
+            if (columnIndex < 0 || rowIndex < 0)
+                return null;
+            DataGridViewComboBoxCell cell = this[columnIndex, rowIndex] as DataGridViewComboBoxCell;
+            return cell != null ? cell.DataSource as IDictEntry[] : null;
+        }
 	}
 }

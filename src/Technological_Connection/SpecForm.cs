@@ -57,14 +57,13 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
         protected override void AdditionalLoad()
         {
-            if (newSpec)
-            {
-                EditObject = null;
-            }
             if (EditObject != null)
             {
-                app = EditObject.TCApplication;
-                Text = EditObject.Title;
+                if (!newSpec)
+                {
+                    app = EditObject.TCApplication;
+                    Text = EditObject.Title;
+                }
                 foreach (DataGridViewRow row in dgvTCSpecItems.Rows)
                 {
                     if (row.IsNewRow) continue;
@@ -119,7 +118,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                                 NumberFormatInfo nfi = new NumberFormatInfo();
                                 nfi.NumberDecimalSeparator = ".";
                                 double floatValue;
-                                if (param != null && double.TryParse(param.ParamValue, out floatValue))
+                                if (param != null && double.TryParse(param.ParamValue, NumberStyles.Float | NumberStyles.AllowThousands, nfi, out floatValue))
                                     newDescriptor.AddProperty(new GenericProperty(cfg.Id.ParamNum, cfg.ParamName, double.Parse(param.ParamValue, nfi), null, cfg.Description, typeof(double?), floatAttrs));
                                 else
                                     newDescriptor.AddProperty(new GenericProperty(cfg.Id.ParamNum, cfg.ParamName, null, null, cfg.Description, typeof(double?), floatAttrs));
@@ -160,8 +159,13 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                     }
                 }
             }
-            else
+            if (newSpec)
             {
+                EditObject = null;
+                Spec target = NewObject();
+                reflector.ReflectObjectToControls(target, "Application");
+                reflector.ReflectObjectToControls(target, "Contract");
+                reflector.ReflectObjectToControls(target, "ConsumingObject");
                 btnPrint.Enabled = false;
                 btnShowTCApplication.Enabled = false;
                 btnContractShow.Enabled = false;
@@ -408,12 +412,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
         private void btn300m_Click(object sender, EventArgs e)
         {
-            WordPropertyFill.OpenFillTemplate("Акт расстояния1.doc", EditObject.TCApplication, null, null, null, null);
+            WordPropertyFill.OpenFillTemplate("Акт расстояния1.doc", app, null, null, null, null);
         }
 
         private void btn500m_Click(object sender, EventArgs e)
         {
-            WordPropertyFill.OpenFillTemplate("Акт расcтояния2.doc", EditObject.TCApplication, null, null, null, null);
+            WordPropertyFill.OpenFillTemplate("Акт расcтояния2.doc", app, null, null, null, null);
         }
 
         protected override void Program_ObjectChange(Actions action, int id, object obj, Control source)
@@ -523,6 +527,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                                         if (owRes != null)
                                             return owRes.ToString();
                                     }
+                                    else if (obj != null)
+                                        return obj.Name;
                                 }
                                 else
                                 {
@@ -614,7 +620,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 else
                 {
                     WorkType wt = Session.Get<WorkType>(newType);
-                    dgvTCSpecItems["CostType", e.RowIndex].Value = wt.CostType;
+                    dgvTCSpecItems["CostType", e.RowIndex].Value = wt.CostType != null ? (object)wt.CostType.DictID : null;
                     GenericPropertyCollection_CustomTypeDescriptor newDescriptor = parameters[e.RowIndex];
                     newDescriptor.ClearProperties();
                     Attribute paramAttr;
@@ -668,6 +674,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                         }
                     }
                     pgItemProps.SelectedObject = parameters[e.RowIndex];
+                    pgItemProps.Refresh();
                 }
             }
         }
@@ -714,13 +721,13 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
         private void btnCreateConsumer_Click(object sender, EventArgs e)
         {
-            foreach (PowerOutlet outlet in EditObject.TCApplication.PowerOutlets)
+            foreach (PowerOutlet outlet in app.PowerOutlets)
             {
                 Consumer cons = new Consumer();
                 cons.Name = outlet.Name;
                 cons.Unom = outlet.Unom ?? 0.0;
                 cons.Pnom = cons.Unom * (outlet.Inom ?? 0.0);
-                dgvConsumers.ReflectObjectToDataGridRow(new ConsumingObjectConsumer(false, cons), null);
+                dgvConsumers.ReflectObjectToDataGridRow(new ConsumingObjectConsumer(false, cons), null).Cells["Consumer.Name"].Tag = cons;
             }
         }
 
@@ -731,7 +738,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             {
                 if (cd.Selected != null)
                 {
-                    dgvConsumers.ReflectObjectToDataGridRow(new ConsumingObjectConsumer(false, cd.Selected), null);
+                    dgvConsumers.ReflectObjectToDataGridRow(new ConsumingObjectConsumer(false, cd.Selected), null).Cells["Consumer.Name"].Tag = cd.Selected;
                 }
             }
         }

@@ -954,7 +954,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 			dataSource.Insert(0, new EmptyDictValue());
 			if (dataSource is List<IDictEntry>)
 				(dataSource as List<IDictEntry>).Sort();
-			col.DataSource = dataSource;
+			col.DataSource = new List<IDictEntry>(dataSource).ToArray();
 			col.DisplayMember = "DictDescr";
 			col.ValueMember = "DictID";
 			col.ValueType = dictType;
@@ -975,7 +975,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 			if (dataSource is List<IDictEntry>)
 				(dataSource as List<IDictEntry>).Sort();
 			cell.Value = null;
-			cell.DataSource = dataSource;
+			cell.DataSource = new List<IDictEntry>(dataSource).ToArray();
 			cell.DisplayMember = "DictDescr";
 			cell.ValueMember = "DictID";
 			cell.ValueType = dictType;
@@ -1419,7 +1419,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 									object clmObjId =
 										Program.InfoPowerRepository.SessionFactory.GetClassMetadata(
 										collItemType).GetIdentifier(clmObj);
-									if (clmObjId.Equals(dgvr.Cells[curCol.Name].Value))
+									if (owner.session.Contains(clmObj) && clmObjId.Equals(dgvr.Cells[curCol.Name].Value))
 									{
 										curClmObj = clmObj;
 										break;
