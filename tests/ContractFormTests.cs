@@ -67,7 +67,7 @@ namespace TechnologicalConnection.Tests
             Assert.Equal(new[] { 1500m, 6000m }, saved.ContractOutgoings.Select(o => o.CompanyPart.Value).OrderBy(p => p));
             form = Open(new ContractForm(saved.ContractID));
             Assert.Equal(63000m, Get<NumericUpDown>(form, "numRubly").Value);
-            Assert.Equal("25000.00", Get<TextBox>(form, "textPaySum").Text);
+            Assert.Equal(25000.00m.ToString(), Get<TextBox>(form, "textPaySum").Text);
             Assert.False(Get<Button>(form, "btnSave").Enabled);
         }
 

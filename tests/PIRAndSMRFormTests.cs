@@ -56,8 +56,8 @@ namespace TechnologicalConnection.Tests
                 DataGridView executors = Field<DataGridView>(form, "dgvSMRExecutors");
                 Assert.Equal(new[] { 1, 2 }, executors.Rows.Cast<DataGridViewRow>().Select(r => ((Employee)r.Cells["Executor.Name"].Tag).EmpID).OrderBy(i => i));
                 Assert.Equal("проект.pdf", Field<AttachControl2>(form, "attachProject").StoreDocument.DocumentName);
-                Assert.Equal("1000.00", Field<TextBox>(form, "textPay").Text);
-                Assert.Equal("400.00", Field<TextBox>(form, "textPayReal").Text);
+                Assert.Equal(1000.00m.ToString(), Field<TextBox>(form, "textPay").Text);
+                Assert.Equal(400.00m.ToString(), Field<TextBox>(form, "textPayReal").Text);
             }
         }
 
@@ -137,7 +137,7 @@ namespace TechnologicalConnection.Tests
                     item.WorkType = line;
                     item.CostType = line.CostType;
                     item.ForInvestProgramm = true;
-                    item.SpecItemParams.Add(new SpecItemParam { Id = new SpecItemParamId(item, line.WorkTypeParams[0]), ParamValue = lengths[i].ToString() });
+                    item.SpecItemParams.Add(new SpecItemParam { Id = new SpecItemParamId(item, line.WorkTypeParams[0]), ParamValue = lengths[i].ToString(System.Globalization.CultureInfo.InvariantCulture) });
                 }
                 s.Save(spec);
                 Contract contract = new Contract { TCApplication = app, ContractNumber = "Д-" + number, Cost = 1000m };
