@@ -42,22 +42,22 @@ namespace TechnologicalConnection.Tests
         {
             int objectId = NewObject(false).ID;
             TCApplicationForm form = Open(new TCApplicationForm(ConsumerCategories.Domestic));
-            string number = Get<TextBox>(form, "txtTCApplicationNumber").Text;
+            string number = Ui.Get<TextBox>(form, "txtTCApplicationNumber").Text;
             Assert.StartsWith(DateTime.Now.ToString("yyyy-MM-dd-"), number);
-            Click(form, "btnConsumingObject");
-            Assert.Equal(m, Get<TextBox>(form, "txtConsumingObject_Name").Text);
-            Get<ComboBox>(form, "cmbTCApplicationCause").SelectedValue = 1;
-            ToolStripDropDownButton mandatory = (ToolStripDropDownButton)Get<ToolStrip>(form, "tsAttachments").Items["btnAddMandatoryAttachment"];
+            Ui.Click(form, "btnConsumingObject");
+            Assert.Equal(m, Ui.Get<TextBox>(form, "txtConsumingObject_Name").Text);
+            Ui.Get<ComboBox>(form, "cmbTCApplicationCause").SelectedValue = 1;
+            ToolStripDropDownButton mandatory = (ToolStripDropDownButton)Ui.Get<ToolStrip>(form, "tsAttachments").Items["btnAddMandatoryAttachment"];
             mandatory.DropDownItems[0].PerformClick();
-            Get<ToolStrip>(form, "tsAttachments").Items["btnAddNotyped"].PerformClick();
-            DataGridView attachments = Get<DataGridView>(form, "dgvTCApplicationAttachments");
+            Ui.Get<ToolStrip>(form, "tsAttachments").Items["btnAddNotyped"].PerformClick();
+            DataGridView attachments = Ui.Get<DataGridView>(form, "dgvTCApplicationAttachments");
             attachments.Rows[1].Cells["AttachmentName"].Value = m + " письмо";
-            DataGridView outlets = Get<DataGridView>(form, "dgvPowerOutlets");
+            DataGridView outlets = Ui.Get<DataGridView>(form, "dgvPowerOutlets");
             outlets.Rows.Add();
             outlets.Rows[0].Cells["Name"].Value = m + " ВРУ";
             outlets.Rows[0].Cells["Unom"].Value = 380.0;
 
-            Click(form, "btnSave");
+            Ui.Click(form, "btnSave");
 
             Assert.Empty(messages);
             using (ISession s = Program.InfoPowerRepository.GetSession())
@@ -70,7 +70,7 @@ namespace TechnologicalConnection.Tests
                 Assert.Equal(m + " письмо", app.TCApplicationAttachments.Single(a => a.TCApplicationAttachmentType == null).AttachmentName);
                 Assert.Equal(380.0, app.PowerOutlets.Single().Unom);
             }
-            Assert.False(Get<Button>(form, "btnSave").Enabled);
+            Assert.False(Ui.Get<Button>(form, "btnSave").Enabled);
         }
 
         [Fact]
@@ -78,15 +78,15 @@ namespace TechnologicalConnection.Tests
         {
             TCApplication existing = NewApplication(NewObject(true));
             TCApplicationForm form = Open(new TCApplicationForm(null, existing.ConsumingObject, ConsumerCategories.Legal));
-            Get<TextBox>(form, "txtTCApplicationNumber").Text = existing.TCApplicationNumber;
-            Get<ComboBox>(form, "cmbTCApplicationCause").SelectedValue = 1;
+            Ui.Get<TextBox>(form, "txtTCApplicationNumber").Text = existing.TCApplicationNumber;
+            Ui.Get<ComboBox>(form, "cmbTCApplicationCause").SelectedValue = 1;
             answer = DialogResult.Yes;
 
-            Click(form, "btnSave");
+            Ui.Click(form, "btnSave");
 
             Assert.StartsWith("Заявка с заданным номером уже существует", messages.Single());
             Assert.NotEqual(existing.TCApplicationNumber, form.TCApplication.TCApplicationNumber);
-            Assert.Equal(form.TCApplication.TCApplicationNumber, Get<TextBox>(form, "txtTCApplicationNumber").Text);
+            Assert.Equal(form.TCApplication.TCApplicationNumber, Ui.Get<TextBox>(form, "txtTCApplicationNumber").Text);
         }
 
         [Fact]
@@ -95,8 +95,8 @@ namespace TechnologicalConnection.Tests
             TCApplication app = NewApplication(NewObject(true));
             TCApplicationForm form = Open(new TCApplicationForm(app.TCApplicationID));
 
-            Get<CheckGroup>(form, "groupNoActual").Checked = true;
-            Click(form, "btnSave");
+            Ui.Get<CheckGroup>(form, "groupNoActual").Checked = true;
+            Ui.Click(form, "btnSave");
 
             using (ISession s = Program.InfoPowerRepository.GetSession())
             {
@@ -112,7 +112,7 @@ namespace TechnologicalConnection.Tests
         {
             TCApplication app = NewApplication(NewObject(true));
             TCApplicationForm form = Open(new TCApplicationForm(app.TCApplicationID));
-            Assert.False(Get<Button>(form, "btnStartExecute").Enabled);
+            Assert.False(Ui.Get<Button>(form, "btnStartExecute").Enabled);
             form.Close();
             using (ISession s = Program.InfoPowerRepository.GetSession())
             using (ITransaction t = s.BeginTransaction())
@@ -124,18 +124,18 @@ namespace TechnologicalConnection.Tests
             }
             form = Open(new TCApplicationForm(app.TCApplicationID));
             form.SelectTab = "tpSpec";
-            Assert.True(Get<Button>(form, "btnStartExecute").Enabled);
-            Assert.False(Get<Button>(form, "btnAct").Enabled);
+            Assert.True(Ui.Get<Button>(form, "btnStartExecute").Enabled);
+            Assert.False(Ui.Get<Button>(form, "btnAct").Enabled);
 
-            Click(form, "btnStartExecute");
-            Click(form, "btnSave");
+            Ui.Click(form, "btnStartExecute");
+            Ui.Click(form, "btnSave");
 
-            Assert.False(Get<Button>(form, "btnStartExecute").Enabled);
-            Assert.True(Get<Button>(form, "btnAct").Enabled);
-            Click(form, "btnAct");
+            Assert.False(Ui.Get<Button>(form, "btnStartExecute").Enabled);
+            Assert.True(Ui.Get<Button>(form, "btnAct").Enabled);
+            Ui.Click(form, "btnAct");
             ActForm act = Application.OpenForms.OfType<ActForm>().Single();
             forms.Add(act);
-            Assert.Equal(app.TCApplicationNumber, Get<TextBox>(act, "txtTCApplication_TCApplicationNumber").Text);
+            Assert.Equal(app.TCApplicationNumber, Ui.Get<TextBox>(act, "txtTCApplication_TCApplicationNumber").Text);
         }
 
         [Fact]
@@ -151,19 +151,19 @@ namespace TechnologicalConnection.Tests
                 t.Commit();
             }
             TCApplicationForm form = Open(new TCApplicationForm(app.TCApplicationID));
-            Assert.Equal(app.TCApplicationNumber, Get<TextBox>(form, "txtTCApplicationNumber").Text);
-            Assert.Equal(m, Get<TextBox>(form, "txtConsumingObject_Name").Text);
-            Assert.Equal(15m, Get<NumericUpDown>(form, "numPmax").Value);
-            DataGridView outlets = Get<DataGridView>(form, "dgvPowerOutlets");
+            Assert.Equal(app.TCApplicationNumber, Ui.Get<TextBox>(form, "txtTCApplicationNumber").Text);
+            Assert.Equal(m, Ui.Get<TextBox>(form, "txtConsumingObject_Name").Text);
+            Assert.Equal(15m, Ui.Get<NumericUpDown>(form, "numPmax").Value);
+            DataGridView outlets = Ui.Get<DataGridView>(form, "dgvPowerOutlets");
             Assert.Equal(new[] { "ВРУ-1", "ВРУ-2" }, outlets.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells["Name"].Value).OrderBy(n => n));
 
-            Get<TextBox>(form, "txtNotes").Text = m;
-            Get<NumericUpDown>(form, "numPmax").Value = 40;
+            Ui.Get<TextBox>(form, "txtNotes").Text = m;
+            Ui.Get<NumericUpDown>(form, "numPmax").Value = 40;
             DataGridViewRow first = outlets.Rows.Cast<DataGridViewRow>().Single(r => "ВРУ-1".Equals(r.Cells["Name"].Value));
             first.Cells["Inom"].Value = 32.0;
             outlets.Rows.Remove(outlets.Rows.Cast<DataGridViewRow>().Single(r => "ВРУ-2".Equals(r.Cells["Name"].Value)));
             outlets.Rows[outlets.Rows.Add()].Cells["Name"].Value = "ВРУ-3";
-            Click(form, "btnSave");
+            Ui.Click(form, "btnSave");
 
             using (ISession s = Program.InfoPowerRepository.GetSession())
             {
@@ -180,12 +180,12 @@ namespace TechnologicalConnection.Tests
             TCApplication app = NewApplication(NewObject(true));
             TCApplicationForm form = Open(new TCApplicationForm(app.TCApplicationID));
 
-            Get<ComboBox>(form, "cmbTCApplicationCause").SelectedValue = 0;
-            Click(form, "btnSave");
+            Ui.Get<ComboBox>(form, "cmbTCApplicationCause").SelectedValue = 0;
+            Ui.Click(form, "btnSave");
 
             Assert.StartsWith("Проверьте правильность заполнения формы!", messages.Single());
             ErrorProvider provider = (ErrorProvider)typeof(BaseEditorFormGeneric<TCApplication>).GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            Assert.NotEqual(string.Empty, provider.GetError(Get<ComboBox>(form, "cmbTCApplicationCause")));
+            Assert.NotEqual(string.Empty, provider.GetError(Ui.Get<ComboBox>(form, "cmbTCApplicationCause")));
             using (ISession s = Program.InfoPowerRepository.GetSession())
                 Assert.Equal(1, s.Get<TCApplication>(app.TCApplicationID).TCApplicationCause.TCApplicationCauseID);
         }
@@ -195,11 +195,11 @@ namespace TechnologicalConnection.Tests
         {
             TCApplication app = NewApplication(NewObject(true));
             TCApplicationForm form = Open(new TCApplicationForm(app.TCApplicationID));
-            Assert.False(Get<Button>(form, "btnSave").Enabled);
+            Assert.False(Ui.Get<Button>(form, "btnSave").Enabled);
 
-            Get<TextBox>(form, "txtNotes").Text = m;
+            Ui.Get<TextBox>(form, "txtNotes").Text = m;
 
-            Assert.True(Get<Button>(form, "btnSave").Enabled);
+            Assert.True(Ui.Get<Button>(form, "btnSave").Enabled);
         }
 
         private T Open<T>(T form) where T : Form
@@ -208,17 +208,6 @@ namespace TechnologicalConnection.Tests
             form.Show();
             Application.DoEvents();
             return form;
-        }
-
-        private static TControl Get<TControl>(Control parent, string name) where TControl : Control
-        {
-            return (TControl)parent.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Control parent, string name)
-        {
-            Get<Button>(parent, name).PerformClick();
-            Application.DoEvents();
         }
 
         private static IEnumerable<Button> Buttons(Control parent)
@@ -256,7 +245,7 @@ namespace TechnologicalConnection.Tests
             {
                 if (f.GetType().Name == "MessageBoxForm")
                 {
-                    messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    messages.Add(Ui.MessageText(f));
                     Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer.ToString());
                     if (button != null)
                         button.PerformClick();
@@ -265,9 +254,9 @@ namespace TechnologicalConnection.Tests
                 }
                 else if (f is ConsumingObjectDialog && f.Visible)
                 {
-                    Get<TextBox>(f, "txtName").Text = m;
-                    Click(f, "btnFind");
-                    DataGridView grid = Get<DataGridView>(f, "dgvList");
+                    Ui.Get<TextBox>(f, "txtName").Text = m;
+                    Ui.Click(f, "btnFind");
+                    DataGridView grid = Ui.Get<DataGridView>(f, "dgvList");
                     grid.CurrentCell = grid.Rows[0].Cells[1];
                     Buttons(f).First(b => b.Text == "OK").PerformClick();
                 }

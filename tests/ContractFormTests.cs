@@ -44,20 +44,20 @@ namespace TechnologicalConnection.Tests
         {
             TCApplication app = NewApplication(40, false);
             ContractForm form = Open(new ContractForm(app));
-            string number = Get<TextBox>(form, "txtTCContractNumber").Text;
+            string number = Ui.Get<TextBox>(form, "txtTCContractNumber").Text;
             Assert.StartsWith(DateTime.Now.ToString("yyyy-MM-dd-"), number);
-            Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-            Get<NumericUpDown>(form, "numCompanyPercent").Value = 30;
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            Ui.Get<NumericUpDown>(form, "numCompanyPercent").Value = 30;
             Tariff(form, 2);
-            Assert.Equal(63000m, Get<NumericUpDown>(form, "numRubly").Value);
+            Assert.Equal(63000m, Ui.Get<NumericUpDown>(form, "numRubly").Value);
 
-            DataGridView payments = Get<DataGridView>(form, "dgvTCContractOutgoings");
+            DataGridView payments = Ui.Get<DataGridView>(form, "dgvTCContractOutgoings");
             Pay(payments, "20000");
             Pay(payments, "5000");
             Assert.Equal(6000m, payments["CompanyPart", 0].Value);
-            Assert.Equal("25000", Get<TextBox>(form, "textPaySum").Text);
-            Assert.Equal("7500", Get<TextBox>(form, "textCompanyPart").Text);
-            Click(form, "btnSave");
+            Assert.Equal("25000", Ui.Get<TextBox>(form, "textPaySum").Text);
+            Assert.Equal("7500", Ui.Get<TextBox>(form, "textCompanyPart").Text);
+            Ui.Click(form, "btnSave");
 
             Contract saved = StoredContract(app);
             Assert.Equal(number, saved.ContractNumber);
@@ -66,9 +66,9 @@ namespace TechnologicalConnection.Tests
             Assert.Equal(2, saved.ConnectionTariff.TariffID);
             Assert.Equal(new[] { 1500m, 6000m }, saved.ContractOutgoings.Select(o => o.CompanyPart.Value).OrderBy(p => p));
             form = Open(new ContractForm(saved.ContractID));
-            Assert.Equal(63000m, Get<NumericUpDown>(form, "numRubly").Value);
-            Assert.Equal(25000.00m.ToString(), Get<TextBox>(form, "textPaySum").Text);
-            Assert.False(Get<Button>(form, "btnSave").Enabled);
+            Assert.Equal(63000m, Ui.Get<NumericUpDown>(form, "numRubly").Value);
+            Assert.Equal(25000.00m.ToString(), Ui.Get<TextBox>(form, "textPaySum").Text);
+            Assert.False(Ui.Get<Button>(form, "btnSave").Enabled);
         }
 
         [Fact]
@@ -84,20 +84,20 @@ namespace TechnologicalConnection.Tests
             NewContract(NewApplication(12, false), next, null);
 
             ContractForm form = Open(new ContractForm(NewApplication(12, false)));
-            Assert.NotEqual(next, Get<TextBox>(form, "txtTCContractNumber").Text);
-            Get<TextBox>(form, "txtTCContractNumber").Text = next;
-            Click(form, "btnSave");
+            Assert.NotEqual(next, Ui.Get<TextBox>(form, "txtTCContractNumber").Text);
+            Ui.Get<TextBox>(form, "txtTCContractNumber").Text = next;
+            Ui.Click(form, "btnSave");
 
             Assert.StartsWith("Договор с заданным номером уже существует", messages.Single());
             Assert.NotEqual(next, form.EditObject.ContractNumber);
-            Assert.Equal(form.EditObject.ContractNumber, Get<TextBox>(form, "txtTCContractNumber").Text);
+            Assert.Equal(form.EditObject.ContractNumber, Ui.Get<TextBox>(form, "txtTCContractNumber").Text);
         }
 
         [Fact]
         public void TheTariffGivesItsRateTimesThePowerPlusItsFixedPartOnlyWhileNoCostIsSet()
         {
             ContractForm form = Open(new ContractForm(NewApplication(12, false)));
-            NumericUpDown rubles = Get<NumericUpDown>(form, "numRubly");
+            NumericUpDown rubles = Ui.Get<NumericUpDown>(form, "numRubly");
             Tariff(form, 2);
             Assert.Equal(15000m + 1200m * 12, rubles.Value);
             Tariff(form, 1);
@@ -105,7 +105,7 @@ namespace TechnologicalConnection.Tests
 
             form = Open(new ContractForm(NewApplication(null, false)));
             Tariff(form, 2);
-            Assert.Equal(0m, Get<NumericUpDown>(form, "numRubly").Value);
+            Assert.Equal(0m, Ui.Get<NumericUpDown>(form, "numRubly").Value);
         }
 
         [Fact]
@@ -115,8 +115,8 @@ namespace TechnologicalConnection.Tests
             Contract contract = NewContract(app, m, null);
             ContractForm form = Open(new ContractForm(contract.ContractID));
 
-            Click(form, "btnSaveContract");
-            Click(form, "btnSave");
+            Ui.Click(form, "btnSaveContract");
+            Ui.Click(form, "btnSave");
 
             List<string> lines = Read(StoredContract(app).ContractBinary.Binaries);
             Assert.Contains("ДОГОВОР № " + m, lines);
@@ -129,8 +129,8 @@ namespace TechnologicalConnection.Tests
             Assert.True(lines.IndexOf("Приложение № 1. Технические условия") < addon && addon < lines.IndexOf("ЗАКАЗ"));
             Assert.Contains("Заменить трансформатор на ТП-15 на трансформатор мощностью 400 кВА", lines);
 
-            Assert.Equal("Сохранить текст договора", Get<Button>(form, "btnSaveContract").Text);
-            Click(form, "btnSaveContract");
+            Assert.Equal("Сохранить текст договора", Ui.Get<Button>(form, "btnSaveContract").Text);
+            Ui.Click(form, "btnSaveContract");
             Assert.Empty(messages);
             Assert.Single(Read(form.EditObject.ContractBinary.Binaries), "ТЕХНИЧЕСКИЕ УСЛОВИЯ № ТУ-" + m);
         }
@@ -142,12 +142,12 @@ namespace TechnologicalConnection.Tests
             NewContract(app, m, File.ReadAllBytes("Templates/TCAppSheets/Заказ.doc"));
             ContractForm form = Open(new ContractForm(StoredContract(app).ContractID));
 
-            Click(form, "btnOpenContract");
+            Ui.Click(form, "btnOpenContract");
             string opened = (string)typeof(ContractForm).GetField("openContractPath", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             Assert.EndsWith("Договор №" + m + ".doc", opened);
             byte[] edited = File.ReadAllBytes("Templates/TCAppSheets/Заказ_свыше550.doc");
             File.WriteAllBytes(opened, edited);
-            Click(form, "btnSaveEdit");
+            Ui.Click(form, "btnSaveEdit");
 
             Assert.Empty(messages);
             Assert.Equal(edited, StoredContract(app).ContractBinary.Binaries);
@@ -159,13 +159,13 @@ namespace TechnologicalConnection.Tests
             TCApplication app = NewApplication(12, false);
             NewContract(app, m, File.ReadAllBytes("Templates/TCAppSheets/Заказ.doc"));
             ContractForm form = Open(new ContractForm(StoredContract(app).ContractID));
-            Assert.True(Get<Button>(form, "btnOpenContract").Enabled);
+            Assert.True(Ui.Get<Button>(form, "btnOpenContract").Enabled);
 
-            Click(form, "btnDeleteContractText");
-            Click(form, "btnSave");
+            Ui.Click(form, "btnDeleteContractText");
+            Ui.Click(form, "btnSave");
 
-            Assert.False(Get<Button>(form, "btnOpenContract").Enabled);
-            Assert.Equal("Создать текст договора", Get<Button>(form, "btnSaveContract").Text);
+            Assert.False(Ui.Get<Button>(form, "btnOpenContract").Enabled);
+            Assert.Equal("Создать текст договора", Ui.Get<Button>(form, "btnSaveContract").Text);
             Assert.Null(StoredContract(app).ContractBinary.Binaries);
         }
 
@@ -179,16 +179,16 @@ namespace TechnologicalConnection.Tests
             form.SelectTab = "tpSpec";
             chosenNumber = m;
 
-            Click(form, "btnChangeContract");
-            Assert.Equal(m, Get<TextBox>(form, "txtTCContract_TCContractNumber").Text);
-            Click(form, "btnSave");
+            Ui.Click(form, "btnChangeContract");
+            Assert.Equal(m, Ui.Get<TextBox>(form, "txtTCContract_TCContractNumber").Text);
+            Ui.Click(form, "btnSave");
 
             Assert.Equal(app.TCApplicationID, StoredContract(m).TCApplication.TCApplicationID);
         }
 
         private void Tariff(ContractForm form, int id)
         {
-            ComboBox combo = Get<ComboBox>(form, "comboTariff");
+            ComboBox combo = Ui.Get<ComboBox>(form, "comboTariff");
             combo.SelectedItem = combo.Items.OfType<ConnectionTariff>().Single(t => t.TariffID == id);
         }
 
@@ -286,24 +286,13 @@ namespace TechnologicalConnection.Tests
             return form;
         }
 
-        private static TControl Get<TControl>(Control parent, string name) where TControl : Control
-        {
-            return (TControl)parent.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Control parent, string name)
-        {
-            Get<Button>(parent, name).PerformClick();
-            Application.DoEvents();
-        }
-
         private void Answer(object sender, EventArgs e)
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
                 if (f.GetType().Name == "MessageBoxForm")
                 {
-                    messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    messages.Add(Ui.MessageText(f));
                     Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
                     if (yes != null)
                         yes.PerformClick();
@@ -312,9 +301,9 @@ namespace TechnologicalConnection.Tests
                 }
                 else if (f is ContractDialog && f.Visible)
                 {
-                    Get<TextBox>(f, "txtContractNumber").Text = chosenNumber;
-                    Click(f, "btnFind");
-                    DataGridView grid = Get<DataGridView>(f, "dgvList");
+                    Ui.Get<TextBox>(f, "txtContractNumber").Text = chosenNumber;
+                    Ui.Click(f, "btnFind");
+                    DataGridView grid = Ui.Get<DataGridView>(f, "dgvList");
                     grid.CurrentCell = grid.Rows[0].Cells[1];
                     typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
                 }

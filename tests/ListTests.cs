@@ -35,35 +35,30 @@ namespace TechnologicalConnection.Tests
             return list.Grid.Rows.Count;
         }
 
-        private static TControl Filter<TControl>(Control list, string name) where TControl : Control
-        {
-            return (TControl)list.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void ApplicationListFiltersByTextDatesAndNestedProperty()
         {
             TCApplicationsControls list = new TCApplicationsControls { Session = Program.InfoPowerRepository.GetSession() };
             new Form { Controls = { list } }.Show();
             list.InitReflect();
-            Filter<TextBox>(list, "txtTCApplicationNumber").Text = marker.ToLower();
+            Ui.Get<TextBox>(list, "txtTCApplicationNumber").Text = marker.ToLower();
             Assert.Equal(2, Find(list));
 
-            DateTimePicker from = Filter<DateTimePicker>(list, "dtpgeFilingDate");
+            DateTimePicker from = Ui.Get<DateTimePicker>(list, "dtpgeFilingDate");
             from.Value = new DateTime(2020, 2, 1);
             from.Checked = true;
             Assert.Equal(1, Find(list));
             Assert.Equal(marker + "-2", list.CurrentSelected.TCApplicationNumber);
 
             from.Checked = false;
-            DateTimePicker to = Filter<DateTimePicker>(list, "dtpleFilingDate");
+            DateTimePicker to = Ui.Get<DateTimePicker>(list, "dtpleFilingDate");
             to.Value = new DateTime(2020, 2, 1);
             to.Checked = true;
             Assert.Equal(1, Find(list));
             Assert.Equal(marker + "-1", list.CurrentSelected.TCApplicationNumber);
 
             to.Checked = false;
-            Filter<TextBox>(list, "txtConsumingObject_Name").Text = "склад";
+            Ui.Get<TextBox>(list, "txtConsumingObject_Name").Text = "склад";
             Assert.Equal(1, Find(list));
             Assert.Equal("склад", list.FilterValues["ConsumingObject_Name"]);
         }
@@ -74,9 +69,9 @@ namespace TechnologicalConnection.Tests
             ConsumingObjectsControl list = new ConsumingObjectsControl { Session = Program.InfoPowerRepository.GetSession() };
             new Form { Controls = { list } }.Show();
             list.InitReflect();
-            Filter<TextBox>(list, "txtName").Text = marker;
+            Ui.Get<TextBox>(list, "txtName").Text = marker;
             Assert.Equal(2, Find(list));
-            CheckBox connected = Filter<CheckBox>(list, "chkIsConnected");
+            CheckBox connected = Ui.Get<CheckBox>(list, "chkIsConnected");
             connected.CheckState = CheckState.Checked;
             Assert.Equal(1, Find(list));
             Assert.Equal(marker + " дом", list.CurrentSelected.Name);

@@ -148,7 +148,7 @@ namespace TechnologicalConnection.Tests
                 }
                 else if (f.GetType().Name == "MessageBoxForm")
                 {
-                    messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    messages.Add(Ui.MessageText(f));
                     f.Close();
                 }
                 else if (f.Modal && grids.Length > 0)

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
@@ -63,7 +62,7 @@ namespace TechnologicalConnection.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
             TCApplication app = NewApplication(NewObject());
             SpecForm form = Open(new SpecForm(app));
-            DataGridView items = Get<DataGridView>(form, "dgvTCSpecItems");
+            DataGridView items = Ui.Get<DataGridView>(form, "dgvTCSpecItems");
             Choose(items, 0, "WorkType", 1);
             Assert.Equal("Строительство ВЛ-0,4 кВ", items["WorkType", 0].FormattedValue);
             Assert.Equal(1, items["CostType", 0].Value);
@@ -71,7 +70,7 @@ namespace TechnologicalConnection.Tests
             Choose(items, 1, "WorkType", 2);
             Set(form, 250, new DictItem(2, 2), new DateTime(2027, 6, 1), true);
 
-            Click(form, "btnSave");
+            Ui.Click(form, "btnSave");
 
             Assert.Empty(messages);
             using (ISession s = Program.InfoPowerRepository.GetSession())
@@ -82,7 +81,7 @@ namespace TechnologicalConnection.Tests
                 Assert.Equal(4, spec.SpecItems.Single(i => i.Id.ItemNum == 2).SpecItemParams.Count);
                 form = Open(new SpecForm(spec.SpecID));
             }
-            items = Get<DataGridView>(form, "dgvTCSpecItems");
+            items = Ui.Get<DataGridView>(form, "dgvTCSpecItems");
             items.CurrentCell = items["Details", 1];
             Assert.Equal(new object[] { 250, new DictItem(2, 2), new DateTime(2027, 6, 1), true }, Values(form));
             items.CurrentCell = items["Details", 0];
@@ -91,14 +90,14 @@ namespace TechnologicalConnection.Tests
             Assert.Equal(102, ((PowerObject)values[3]).ObjectID);
             Assert.Equal("10 кВ", values[4].ToString());
             Assert.Equal("Установка КТП", items["WorkType", 1].FormattedValue);
-            Assert.False(Get<Button>(form, "btnSave").Enabled);
+            Assert.False(Ui.Get<Button>(form, "btnSave").Enabled);
         }
 
         [Fact]
         public void PreviewOfEachItemIsTheTextThePrintedSpecGivesIt()
         {
             SpecForm form = Open(new SpecForm(NewApplication(NewObject())));
-            DataGridView items = Get<DataGridView>(form, "dgvTCSpecItems");
+            DataGridView items = Ui.Get<DataGridView>(form, "dgvTCSpecItems");
             items.CurrentCell = items["WorkClass", 0];
             items.BeginEdit(true);
             ((ComboBox)items.EditingControl).SelectedItem = "Реконструкция";
@@ -108,15 +107,15 @@ namespace TechnologicalConnection.Tests
             Set(form, 400, Program.InfoPowerRepository.Session.Get<PowerObject>(103));
             Choose(items, 1, "WorkType", 2);
             Set(form, 630, new DictItem(2, 1), new DateTime(2026, 9, 1), false);
-            Click(form, "btnSave");
+            Ui.Click(form, "btnSave");
 
             string[] previews = new string[2];
             for (int i = 1; i >= 0; i--)
             {
                 items.CurrentCell = items["Details", i];
-                previews[i] = Get<TextBox>(form, "txtPrinting").Text;
+                previews[i] = Ui.Get<TextBox>(form, "txtPrinting").Text;
             }
-            Get<ToolStrip>(form, "toolStrip1").Items["btnPrint"].PerformClick();
+            Ui.Get<ToolStrip>(form, "toolStrip1").Items["btnPrint"].PerformClick();
 
             Assert.Equal("Заменить трансформатор на РП-3 на трансформатор мощностью 400 кВА", previews[0]);
             List<string> lines = Read(written.Single());
@@ -132,9 +131,9 @@ namespace TechnologicalConnection.Tests
             SpecForm form = new SpecForm(app);
             form.EditObject = Program.InfoPowerRepository.Session.Get<Spec>(source.SpecID);
             Open(form);
-            Assert.Equal(app.TCApplicationNumber, Get<TextBox>(form, "txtTCApplication_TCApplicationNumber").Text);
+            Assert.Equal(app.TCApplicationNumber, Ui.Get<TextBox>(form, "txtTCApplication_TCApplicationNumber").Text);
 
-            Click(form, "btnSave");
+            Ui.Click(form, "btnSave");
 
             Assert.Empty(messages);
             using (ISession s = Program.InfoPowerRepository.GetSession())
@@ -153,12 +152,12 @@ namespace TechnologicalConnection.Tests
         {
             TCApplication app = NewApplication(NewObject());
             SpecForm form = Open(new SpecForm(app));
-            TabPage page = Get<TabPage>(form, "tpEPU");
+            TabPage page = Ui.Get<TabPage>(form, "tpEPU");
             ((TabControl)page.Parent).SelectedTab = page;
 
-            Click(form, "btnCreateConsumer");
-            Click(form, "btnChooseEPU");
-            Click(form, "btnSave");
+            Ui.Click(form, "btnCreateConsumer");
+            Ui.Click(form, "btnChooseEPU");
+            Ui.Click(form, "btnSave");
 
             Assert.Empty(messages);
             using (ISession s = Program.InfoPowerRepository.GetSession())
@@ -173,13 +172,13 @@ namespace TechnologicalConnection.Tests
         {
             Spec existing = NewSpec(NewApplication(NewObject()));
             SpecForm form = Open(new SpecForm(NewApplication(NewObject())));
-            Get<TextBox>(form, "txtSpecNumber").Text = existing.SpecNumber;
+            Ui.Get<TextBox>(form, "txtSpecNumber").Text = existing.SpecNumber;
 
-            Click(form, "btnSave");
+            Ui.Click(form, "btnSave");
 
             Assert.StartsWith("ТУ с заданным номером уже существует", messages.Single());
             Assert.NotEqual(existing.SpecNumber, form.Spec.SpecNumber);
-            Assert.Equal(form.Spec.SpecNumber, Get<TextBox>(form, "txtSpecNumber").Text);
+            Assert.Equal(form.Spec.SpecNumber, Ui.Get<TextBox>(form, "txtSpecNumber").Text);
         }
 
         private static void Choose(DataGridView items, int row, string column, int id)
@@ -193,14 +192,14 @@ namespace TechnologicalConnection.Tests
 
         private static void Set(SpecForm form, params object[] values)
         {
-            object item = Get<PropertyGrid>(form, "pgItemProps").SelectedObject;
+            object item = Ui.Get<PropertyGrid>(form, "pgItemProps").SelectedObject;
             for (int i = 0; i < values.Length; i++)
                 TypeDescriptor.GetProperties(item)["P" + i].SetValue(item, values[i]);
         }
 
         private static object[] Values(SpecForm form)
         {
-            object item = Get<PropertyGrid>(form, "pgItemProps").SelectedObject;
+            object item = Ui.Get<PropertyGrid>(form, "pgItemProps").SelectedObject;
             return TypeDescriptor.GetProperties(item).Cast<PropertyDescriptor>().Select(p => p.GetValue(item)).ToArray();
         }
 
@@ -261,24 +260,13 @@ namespace TechnologicalConnection.Tests
             return form;
         }
 
-        private static TControl Get<TControl>(Control parent, string name) where TControl : Control
-        {
-            return (TControl)parent.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Control parent, string name)
-        {
-            Get<Button>(parent, name).PerformClick();
-            Application.DoEvents();
-        }
-
         private void Answer(object sender, EventArgs e)
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
                 if (f.GetType().Name == "MessageBoxForm")
                 {
-                    messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    messages.Add(Ui.MessageText(f));
                     Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
                     if (yes != null)
                         yes.PerformClick();
