@@ -136,6 +136,11 @@ namespace TechnologicalConnection.Tests
             ActForm act = Application.OpenForms.OfType<ActForm>().Single();
             forms.Add(act);
             Assert.Equal(app.TCApplicationNumber, Ui.Get<TextBox>(act, "txtTCApplication_TCApplicationNumber").Text);
+
+            typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Get<CheckBox>(act, "chkTCApplication_IsExecuteComplite"), new object[] { EventArgs.Empty });
+            Ui.Click(act, "btnSave");
+            using (ISession s = Program.InfoPowerRepository.GetSession())
+                Assert.True(s.Get<TCApplication>(app.TCApplicationID).IsExecuteComplite);
         }
 
         [Fact]

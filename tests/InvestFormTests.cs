@@ -79,6 +79,7 @@ namespace TechnologicalConnection.Tests
             using (InvestForm form = Open())
             {
                 Shown(form);
+                Field<ComboBox>(form, "comboWorkClass").SelectedItem = "Строительство";
                 DataGridView grid = Field<DataGridView>(form, "treeGridView1");
                 int id = Field<DataGridViewColumn>(form, "ColumnID").Index, cost = Field<DataGridViewColumn>(form, "ColumnCost1").Index;
                 foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[id].Value != null))

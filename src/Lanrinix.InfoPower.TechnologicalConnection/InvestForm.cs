@@ -822,8 +822,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 					if (wt.WorkTypeClass == comboWorkClass.SelectedItem as string)
 						list.Add(wt);
 				}
-				this.listWorks.DataSource = list;
 				this.listWorks.DisplayMember = "Description";
+				this.listWorks.DataSource = list;
 			}
 		}
 

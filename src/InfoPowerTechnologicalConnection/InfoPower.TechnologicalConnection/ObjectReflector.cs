@@ -1832,7 +1832,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 						(ctr as RadioButton).CheckedChanged += valueChange;
 						break;
 					case DataControlEnum.CheckBox:
-						(ctr as CheckBox).CheckedChanged += valueChange;
+						(ctr as CheckBox).CheckStateChanged += valueChange;
 						break;
 					case DataControlEnum.CheckGroup:
 						(ctr as CheckGroup).CheckStateChanged += valueChange;
