@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using Lanrinix.InfoPower.Hibernate.Objects;
 using Lanrinix.InfoPower.TechnologicalConnection;
+using Lanrinix.InfoPower.TechnologicalConnection.Forms;
 using Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls;
 using Lanrinix.InfoPower.TechnologicalConnection.Reports;
 using NHibernate;
@@ -114,16 +115,36 @@ namespace TechnologicalConnection.Tests
         }
 
         [Theory]
-        [InlineData(ConsumerCategories.Category1, 2)]
-        [InlineData(ConsumerCategories.Category2, 1)]
-        public void ApplicationFormOfAnotherApplicantTypeIsNotWritten(ConsumerCategories category, int appType)
+        [InlineData(ConsumerCategories.NotDomestic, true)]
+        [InlineData(ConsumerCategories.Category1, false)]
+        public void ApplicationFormOfAnotherApplicantTypeIsRefusedWithItsMessage(ConsumerCategories category, bool individual)
         {
-            PatternExcel report = new PatternExcel();
-            report.PrintTCApplicationReport(new TCApplication { ConsumerClassID = category }, appType);
+            ConsumingObject co = new ConsumingObject { Name = "Гараж" };
+            LegalEntity applicant = individual ? new Individual { Name = "Кузнецов Олег Петрович" } : (LegalEntity)new Organization { Name = "ООО «Ромашка»" };
+            Save(co);
+            Save(applicant);
+            Save(new TCApplication(co, Program.InfoPowerRepository.Session.Get<TCApplicationCause>(1), marker) { ConsumerClassID = category, LegalEntity = applicant });
+            List<string> messages = new List<string>();
+            using (Timer timer = new Timer { Interval = 100 })
+            using (MainForm main = new MainForm())
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        messages.Add(Ui.MessageText(box));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                main.Show();
+                Ui.Get<TextBox>(main, "txtTCApplicationNumber").Text = marker;
+                Ui.Click(main, "btnFind");
+                main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Печать в Excel").DropDownItems[2].PerformClick();
+            }
 
             Assert.Empty(written);
-            Assert.Equal("Тип заявителя не соответствует выбранному шаблону",
-                typeof(PatternExcel).GetField("message", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report));
+            Assert.Equal(new[] { "Тип заявителя не соответствует выбранному шаблону" }, messages);
         }
 
         [Fact]
@@ -159,6 +180,21 @@ namespace TechnologicalConnection.Tests
                 ""
             }, Column(sheet, row - 1, row + 3));
             Assert.True(sheet.Range(row - 1, 1, row - 1, 8).IsMerged());
+        }
+
+        [Fact]
+        public void SpecPrintsABoolParameterAsStored()
+        {
+            ISession s = Program.InfoPowerRepository.Session;
+            Spec spec = new Spec(new TCApplication(new ConsumingObject { Name = "Магазин", Address = new Address { Building = "3" } }, null, marker) { LegalEntity = new Individual { Name = "Кузнецов Олег Петрович" } }, "ТУ-78");
+            SpecItem item = (SpecItem)spec.AddItem(typeof(SpecItem), 1);
+            item.WorkType = s.Get<WorkType>(2);
+            item.ForExecutor = true;
+            item.SpecItemParams.Add(new SpecItemParam { Id = new SpecItemParamId(item, item.WorkType.WorkTypeParams[3]), ParamValue = "True" });
+            new PatternExcel().PrintTCSpecReport(spec);
+
+            IXLWorksheet sheet = Written();
+            Assert.Equal("1. Установка КТП: Учтено в инвестпрограмме = True; ", sheet.Cell(Named(sheet, "TCSpecItems").Address.RowNumber - 1, 1).GetString());
         }
 
         public override void Write(string message)

@@ -30,7 +30,7 @@ namespace TechnologicalConnection.Tests
         [Fact]
         public void ApplicationOfAnIndividualShowsItsPropertiesInstallationsOutletsAndAttachments()
         {
-            List<string> lines = PrintApplication(ConsumerCategories.Individual, new Individual { Name = "Кузнецов Олег Петрович", Address = At("7") });
+            List<string> lines = PrintApplication(ConsumerCategories.Individual, new Individual { Name = "Кузнецов Олег Петрович", RegistrationAddress = At("7") });
 
             Assert.Equal("Кузнецов Олег Петрович", props["Заявитель"]);
             Assert.Equal("г. Северск, пр. Мира, 7", props["Адрес заявителя"]);

@@ -7,13 +7,13 @@ namespace Lanrinix.InfoPower.Hibernate.Objects
         Category1 = 1,
         NotDomestic = 2,
         Individualentrepreneur = 2,
-        Category2 = 2,
         Legal = 3,
         State = 3,
-        Category3 = 3,
+        Category2 = 3,
         ModuleCollectiveReception = 4,
         SmallIndividualEntrepreneur = 4,
         LegalOtherEnergyCompany = 5,
-        Municipal = 5
+        Municipal = 5,
+        Category3 = 5
     }
 }

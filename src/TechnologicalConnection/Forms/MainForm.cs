@@ -114,7 +114,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         {
             TCApplication app = applications.CurrentSelected;
             if (app != null)
-                new PatternExcel().PrintTCApplicationReport(app, app.ConsumerClassID == ConsumerCategories.Category1 ? 1 : 2);
+                new PatternExcel().PrintTCApplicationReport(app, app.LegalEntity is Individual ? 1 : 2);
         }
 
         private void PrintSpec_Click(object sender, EventArgs e)

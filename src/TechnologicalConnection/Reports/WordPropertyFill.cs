@@ -43,8 +43,9 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
             if (individual != null)
             {
                 SetValue(props, "Заявитель", individual.Name);
-                if (individual.Address != null)
-                    SetValue(props, "Адрес заявителя", individual.Address.FullView);
+                Address address = individual.RegistrationAddress ?? individual.Address;
+                if (address != null)
+                    SetValue(props, "Адрес заявителя", address.FullView);
             }
             if (organization != null)
             {

@@ -204,6 +204,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
             if ((applicantType == 1 && tcApplication.ConsumerClassID != ConsumerCategories.Category1) || (applicantType == 2 && tcApplication.ConsumerClassID == ConsumerCategories.Category1))
             {
                 message = "Тип заявителя не соответствует выбранному шаблону";
+                Program.TCLog.Log(message, LogLevel.Error, true);
             }
             else
             {
@@ -764,6 +765,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
 
                 switch ((TCWorkParamType)param.Id.WorkTypeParam.ParamClass)
                 {
+                    case TCWorkParamType.Bool:
                     case TCWorkParamType.String:
                         s += param.ParamValue;
                         break;
