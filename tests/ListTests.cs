@@ -81,6 +81,24 @@ namespace TechnologicalConnection.Tests
         }
 
         [Fact]
+        public void SearchShowsTheRowsAsAnotherSessionSavedThem()
+        {
+            ConsumingObjectsControl list = new ConsumingObjectsControl { Session = Program.InfoPowerRepository.GetSession() };
+            new Form { Controls = { list } }.Show();
+            list.InitReflect();
+            Ui.Get<TextBox>(list, "txtName").Text = marker + " дом";
+            Assert.Equal(1, Find(list));
+            using (ISession s = Program.InfoPowerRepository.GetSession())
+            using (ITransaction t = s.BeginTransaction())
+            {
+                s.Get<ConsumingObject>(list.CurrentSelected.ID).Category = 2;
+                t.Commit();
+            }
+            Find(list);
+            Assert.Equal(2, list.CurrentSelected.Category);
+        }
+
+        [Fact]
         public void ComboSelectionBecomesAnEqualityCriterion()
         {
             ISession s = Program.InfoPowerRepository.GetSession();

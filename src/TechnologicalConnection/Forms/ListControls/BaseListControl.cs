@@ -88,6 +88,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms.ListControls
             ICriteria criteria = Session.CreateCriteria(typeof(T));
             reflector.ReflectControlToCriterias(criteria);
             result = criteria.List();
+            foreach (object row in result)
+                Session.Refresh(row);
             dgvList.ReflectListToDataGridView(result);
         }
 
