@@ -91,14 +91,33 @@ namespace TechnologicalConnection.Tests
         public void SpecAndContractAreRestoredOnTheirOwn()
         {
             Restore("btnSpecs", m + "-3");
+            Restore("btnSpecs", m + "-3");
             Restore("btnContracts", m + "-3");
-            Assert.Equal(new[] { Saved, Saved }, messages);
+            Assert.Equal(new[] { Saved, "Такое ТУ уже есть в базе", Saved }, messages);
             using (ISession s = Program.InfoPowerRepository.GetSession())
             {
                 TCApplication app = App(s, m + "-3");
                 Assert.Equal("Работа " + m, app.Spec.SpecItems.Single().Details);
                 Assert.Equal(700m, app.Contract.ContractOutgoings.Single().PaySize);
             }
+        }
+
+        [Fact]
+        public void AFailedRestoreLeavesNothingBehindForTheNext()
+        {
+            using (ISession s = Program.InfoPowerRepository.GetSession())
+            using (ISession b = backup.GetSession())
+            using (ITransaction t = s.BeginTransaction())
+            {
+                s.Save(new Spec(App(s, m + "-3"), m) { SpecID = App(b, m + "-2").Spec.SpecID });
+                t.Commit();
+            }
+            Restore("btnSpecs", m + "-3");
+            Restore("btnApplications", m + "-2");
+            Restore("btnContracts", m + "-3");
+            Assert.StartsWith("Не получилось сохранить ТУ", messages[0]);
+            Assert.StartsWith("Не получилось сохранить заявку", messages[1]);
+            Assert.Equal(Saved, messages[2]);
         }
 
         [Fact]
@@ -124,6 +143,7 @@ namespace TechnologicalConnection.Tests
         {
             using (ISession s = backup.GetSession())
                 Assert.Equal(App(s, app.TCApplicationNumber).TCApplicationID, app.TCApplicationID);
+            Assert.Equal(ConsumerCategories.Legal, app.ConsumerClassID);
             Assert.Equal("Ввод " + m, app.PowerOutlets.Single().Name);
             Assert.Equal("Работа " + m, app.Spec.SpecItems.Single().Details);
             Assert.Equal(app.TCApplicationNumber, app.Contract.ContractNumber);
@@ -230,7 +250,7 @@ namespace TechnologicalConnection.Tests
 
         private TCApplication App(ISession s, ConsumingObject co, string number)
         {
-            TCApplication app = new TCApplication(co, s.Get<TCApplicationCause>(1), number);
+            TCApplication app = new TCApplication(co, s.Get<TCApplicationCause>(1), number) { ConsumerClassID = ConsumerCategories.Legal };
             app.PowerOutlets.Add(new PowerOutlet(app, "Ввод " + m, 100, 0.4));
             s.Save(app);
             return app;

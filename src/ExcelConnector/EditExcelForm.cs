@@ -231,6 +231,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 tcApp.ApplicantType = app.ApplicantType;
                 tcApp.Attach = GetStoreDocument(app.Attach, session);
                 tcApp.Category = app.Category;
+                tcApp.ConsumerClassID = app.ConsumerClassID;
                 tcApp.Executor = GetLocalValue(app.Executor, infoPowerRepository.Session, session);
                 tcApp.FilingDate = app.FilingDate;
                 tcApp.GeneratorsInfo = app.GeneratorsInfo;
@@ -289,6 +290,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             catch (Exception ex)
             {
                 t.Rollback(); 
+                session.Clear();
                 Program.TCLog.Log("Не получилось сохранить заявку", LogLevel.Error, true, ex);
                 return null;
             }
@@ -336,6 +338,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         private Spec GetSpec(ISession session, Spec spec, TCApplication tcApplication)
         {
             Spec backUpSpec = new Spec(tcApplication, spec.SpecNumber);
+            backUpSpec.SpecID = spec.SpecID;
             tcApplication.Spec = backUpSpec;
             Program.InfoPowerRepository.Session.Save(backUpSpec);
             backUpSpec.IssueDate = spec.IssueDate;

@@ -62,6 +62,7 @@ namespace Lanrinix.InfoPower.Hibernate
         public void RollbackTransaction()
         {
             Session.Transaction.Rollback();
+            Session.Clear();
         }
     }
 }
