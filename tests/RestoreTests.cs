@@ -114,6 +114,9 @@ namespace TechnologicalConnection.Tests
             }
             Restore("btnSpecs", m + "-3");
             Restore("btnApplications", m + "-2");
+            // The program runs the restore tool in a process of its own; here the main program's user and owner go back into the cleared session.
+            Program.InfoPowerRepository.Session.Lock(Program.OwnerOrganization, LockMode.None);
+            Program.LoadUser(Environment.UserName);
             Restore("btnContracts", m + "-3");
             Assert.StartsWith("Не получилось сохранить ТУ", messages[0]);
             Assert.StartsWith("Не получилось сохранить заявку", messages[1]);
