@@ -147,6 +147,10 @@ namespace TechnologicalConnection.Tests
             Assert.EndsWith("Договор №" + m + ".doc", opened);
             byte[] edited = File.ReadAllBytes("Templates/TCAppSheets/Заказ_свыше550.doc");
             File.WriteAllBytes(opened, edited);
+            using (new FileStream(opened, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Ui.Click(form, "btnSaveEdit");
+            Assert.StartsWith("Не удалось прочитать договор!", messages.Single());
+            messages.Clear();
             Ui.Click(form, "btnSaveEdit");
 
             Assert.Empty(messages);

@@ -124,24 +124,16 @@ namespace TechnologicalConnection.Tests
             Save(co);
             Save(applicant);
             Save(new TCApplication(co, Program.InfoPowerRepository.Session.Get<TCApplicationCause>(1), marker) { ConsumerClassID = category, LegalEntity = applicant });
-            List<string> messages = new List<string>();
-            using (Timer timer = new Timer { Interval = 100 })
-            using (MainForm main = new MainForm())
+            List<string> messages = MessagesOf(() =>
             {
-                timer.Tick += delegate
+                using (MainForm main = new MainForm())
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        messages.Add(Ui.MessageText(box));
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                main.Show();
-                Ui.Get<TextBox>(main, "txtTCApplicationNumber").Text = marker;
-                Ui.Click(main, "btnFind");
-                main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Печать в Excel").DropDownItems[2].PerformClick();
-            }
+                    main.Show();
+                    Ui.Get<TextBox>(main, "txtTCApplicationNumber").Text = marker;
+                    Ui.Click(main, "btnFind");
+                    main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Печать в Excel").DropDownItems[2].PerformClick();
+                }
+            });
 
             Assert.Empty(written);
             Assert.Equal(new[] { "Тип заявителя не соответствует выбранному шаблону" }, messages);
@@ -197,6 +189,15 @@ namespace TechnologicalConnection.Tests
             Assert.Equal("1. Установка КТП: Учтено в инвестпрограмме = True; ", sheet.Cell(Named(sheet, "TCSpecItems").Address.RowNumber - 1, 1).GetString());
         }
 
+        [Fact]
+        public void SpecOfAnOrganizationWithoutAnApplicantPersonNamesTheOrganization()
+        {
+            Spec spec = new Spec(new TCApplication(new ConsumingObject { Name = "Склад", Address = new Address { Building = "4" } }, null, marker) { LegalEntity = new Organization { Name = "ООО «Ромашка»" } }, "ТУ-79");
+            Assert.Empty(MessagesOf(() => new PatternExcel().PrintTCSpecReport(spec)));
+
+            Assert.Contains("ООО «Ромашка»", Named(Written(), "DocTo").GetString());
+        }
+
         public override void Write(string message)
         {
         }
@@ -221,6 +222,25 @@ namespace TechnologicalConnection.Tests
                 s.Save(entity);
                 t.Commit();
             }
+        }
+
+        private static List<string> MessagesOf(Action action)
+        {
+            List<string> messages = new List<string>();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        messages.Add(Ui.MessageText(box));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return messages;
         }
 
         private IXLWorksheet Written()

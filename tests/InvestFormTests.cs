@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using Lanrinix.InfoPower.Hibernate.Objects;
 using Lanrinix.InfoPower.TechnologicalConnection;
 using Lanrinix.InfoPower.TechnologicalConnection.Forms;
@@ -102,6 +105,35 @@ namespace TechnologicalConnection.Tests
                 Assert.Equal(850000m, (decimal)first.Cells[cost].Value);
                 Field<ToolStripButton>(form, "btnSave").PerformClick();
                 Assert.Equal(new decimal?[] { null, null, null }, Costs(firstId.SpecID));
+            }
+        }
+
+        [Fact]
+        public void ExportOfAllWorksGivesEachWorkClassASheetWhileRefreshWaitsForIt()
+        {
+            TCApplication app = Make(new DateTime(2025, 6, 1), null, 1m);
+            Update(app, (s, a) =>
+            {
+                SpecItem item = (SpecItem)a.Spec.AddItem(typeof(SpecItem), 2);
+                item.WorkType = Saved(s, new WorkType { Description = "Прокладка КЛ " + token });
+                item.ForInvestProgramm = true;
+            });
+            using (StringWriter log = new StringWriter())
+            using (TextWriterTraceListener listener = new TextWriterTraceListener(log))
+            using (InvestForm form = Open())
+            {
+                Trace.Listeners.Add(listener);
+                Shown(form);
+                Field<ToolStripButton>(form, "btnExcelOut").PerformClick();
+                Assert.False(Field<ToolStripButton>(form, "btnRefresh").Enabled);
+                for (DateTime stop = DateTime.Now.AddSeconds(30); !Field<ToolStripButton>(form, "btnExcelOut").Enabled && DateTime.Now < stop; )
+                    Application.DoEvents();
+                Trace.Listeners.Remove(listener);
+
+                Assert.True(Field<ToolStripButton>(form, "btnRefresh").Enabled);
+                string written = log.ToString().Split('\n').Select(l => l.Trim()).Single(l => l.EndsWith(".xlsx"));
+                using (XLWorkbook book = new XLWorkbook(written))
+                    Assert.Equal(new[] { "Строительство", "<не задано>" }, book.Worksheets.Select(w => w.Name));
             }
         }
 

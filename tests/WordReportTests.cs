@@ -80,6 +80,24 @@ namespace TechnologicalConnection.Tests
         }
 
         [Fact]
+        public void PrintedSpecOfABuildingObjectTakesItsTemplateAndShowsTheInstallationsAndTheApplicant()
+        {
+            Spec spec = MakeSpec();
+            TCApplication app = spec.TCApplication;
+            app.ConsumingObject.Type = Program.InfoPowerRepository.Session.Get<ConsumingObjectType>(1);
+            app.Applicant.Position = string.Empty;
+            app.TCApplicationInstallations.Add(new TCApplicationInstallation("Первая очередь", app, day, 60, 3));
+            spec.DistanceType = 1;
+            TCReports.TCSpecReport(spec);
+
+            List<string> lines = Read(written.Single());
+            Assert.Contains("на технологическое присоединение объекта капитального строительства к электрическим сетям", lines);
+            Assert.Contains(lines, l => l.StartsWith("Расстояние от границ земельного участка") && l.EndsWith("более 300 м."));
+            Assert.Contains("Сроки ввода объекта в эксплуатацию по очередям с поэтапным распределением мощностей: Первая очередь " + day.ToShortDateString() + " 60 кВт (3 категория).", lines);
+            Assert.StartsWith(((Organization)app.LegalEntity).LongName, props["ТУ Заявитель ФИО"]);
+        }
+
+        [Fact]
         public void Addon1PicksTheSpecTemplateByTheSpecsFlags()
         {
             Spec spec = MakeSpec();

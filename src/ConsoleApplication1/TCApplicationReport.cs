@@ -191,7 +191,10 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
             IApplication application = new WordConnector.MSO.Application();
             try
             {
-                FillTCSpecReport(spec, application, reporttype);
+                if (reporttype == null)
+                    FillTCSpecReport(spec, application);
+                else
+                    FillTCSpecReport(spec, application, reporttype);
             }
             catch (Exception ex)
             {
@@ -211,7 +214,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                 return FillTCSpecReport(spec, appWord, TCSpecReportType.Temporary);
             else if (spec.IsConfirmation == true)
                 return FillTCSpecReport(spec, appWord, TCSpecReportType.Confirmation);
-            else  if (spec.TCApplication.ConsumingObject.Type.Description.ToLower().Contains("капитального строительства"))
+            else  if (spec.TCApplication.ConsumingObject.Type != null && spec.TCApplication.ConsumingObject.Type.Description.ToLower().Contains("капитального строительства"))
                 return FillTCSpecReport(spec, appWord, TCSpecReportType.BuildingObject);
             else
                 return FillTCSpecReport(spec, appWord, TCSpecReportType.Attachment);
@@ -300,8 +303,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                 {
                     if (spec.TCApplication.Applicant != null)
                     {
-                        if (spec.TCApplication.Applicant.Position != string.Empty)
-                            dp.Value = spec.TCApplication.Applicant.Position + " ";
+                        dp.Value = spec.TCApplication.Applicant.Position != string.Empty ? spec.TCApplication.Applicant.Position + " " : null;
                         dp.Value = dp.Value + (organization.LongName ?? organization.Name) + "\r" + spec.TCApplication.Applicant.FullName;
                     }
                 }
@@ -318,7 +320,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                         dp.Value = individual.Address.FullView;
                     if (individual.ContactInfo != null)
                     {
-                        if (dp.Value != null) dp.Value += "\r";
+                        dp.Value = individual.Address != null ? dp.Value + "\r" : null;
                         dp.Value += individual.ContactInfo;
                     }
                 }
@@ -331,7 +333,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                         dp.Value = organization.Address.FullView;
                     if (organization.ContactInfo != null)
                     {
-                        if (dp.Value != null) dp.Value += "\r";
+                        dp.Value = organization.LegalAddress != null || organization.Address != null ? dp.Value + "\r" : null;
                         dp.Value += organization.ContactInfo;
                     }
                 }
@@ -423,6 +425,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                 if( tcInstall.InstallationCategory.HasValue )
                     maxpwr += " (" + tcInstall.InstallationCategory.ToString() + " категория)";
             }
+            TrySetPropValue(dicDPs, "Сроки ввода в эксплуатацию", maxpwr);
 
             //4.2 срок выполнения технических условий
             if (spec.FulfilmentDate.HasValue)

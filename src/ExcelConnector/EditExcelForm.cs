@@ -38,6 +38,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
             try
             {
+                if (infoPowerRepository != null)
+                    infoPowerRepository.Session.Close();
                 infoPowerRepository = new Lanrinix.InfoPower.Hibernate.Repository(this.conectionString, COMConnector.ServerType);
                 infoPowerRepository.Open();
                 infoPowerRepository.Session.FlushMode = NHibernate.FlushMode.Commit;
@@ -114,6 +116,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                     foreach (ConsumingObject co in b.ConsumingObjects)
                     {
                         ConsumingObject tcco = GetConsumingObject(backupSession, co, newBuilding);
+                        if (tcco == null)
+                            return;
                         newBuilding.ConsumingObjects.Add(tcco);
                     }
                     backupSession.SaveOrUpdate(newBuilding);
@@ -168,7 +172,10 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 tcco.SingleLineDiagram = GetStoreDocument(backUpSd, session);
                 foreach (TCApplication tca in co.TCApplications)
                 {
-                    tcco.TCApplications.Add(GetApplication(session, tca, tcco));
+                    TCApplication tcApp = GetApplication(session, tca, tcco);
+                    if (tcApp == null)
+                        return null;
+                    tcco.TCApplications.Add(tcApp);
                 }
 
                 session.SaveOrUpdate(tcco);

@@ -309,12 +309,13 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			//Выставнение индексов
 			foreach (KeyValuePair<WorkType, IList<SpecItem>> pair in printTree) {
 				ExelSheetInfo info = null;
-				if (workClassToSheet.ContainsKey(pair.Key.WorkTypeClass)) {
-					workClassToSheet.TryGetValue(pair.Key.WorkTypeClass, out info);
+				String workClass = pair.Key.WorkTypeClass ?? "<не задано>";
+				if (workClassToSheet.ContainsKey(workClass)) {
+					workClassToSheet.TryGetValue(workClass, out info);
 				}
 				else {
-					info = new ExelSheetInfo(book, pair.Key.WorkTypeClass, curIndex);
-					workClassToSheet.Add(pair.Key.WorkTypeClass, info);
+					info = new ExelSheetInfo(book, workClass, curIndex);
+					workClassToSheet.Add(workClass, info);
 					curIndex++;
 				}
 				try {
@@ -485,6 +486,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			progressBar.Value = 0;
 			btnExcelOut.Enabled = true;
 			btnPrint.Enabled = true;
+			btnRefresh.Enabled = true;
 		}
 
 		void backgroundPrint_ProgressChanged(object sender, ProgressChangedEventArgs e) {
@@ -500,6 +502,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 		private void btnExcelOut_Click(object sender, EventArgs e) {
 			btnExcelOut.Enabled = false;
 			btnPrint.Enabled = false;
+			btnRefresh.Enabled = false;
 
 			IDictionary<WorkType, IList<SpecItem>> printTree = new Dictionary<WorkType, IList<SpecItem>>();
 			IList<SpecItem> specItems;
@@ -515,6 +518,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 		private void btnPrint_Click(object sender, EventArgs e) {
 			btnExcelOut.Enabled = false;
 			btnPrint.Enabled = false;
+			btnRefresh.Enabled = false;
 			//Create printng tree
 			IDictionary<WorkType, IList<SpecItem>> printTree = new Dictionary<WorkType, IList<SpecItem>>();
 
@@ -523,6 +527,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			if (work == null || !associations.TryGetValue(work, out IList<SpecItem> list)) {
 				btnExcelOut.Enabled = true;
 				btnPrint.Enabled = true;
+				btnRefresh.Enabled = true;
 				return;
 			}
 			foreach (DataGridViewRow row in treeGridView1.SelectedRows) {

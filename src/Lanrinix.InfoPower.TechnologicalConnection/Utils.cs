@@ -462,7 +462,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
                         return GetSpecParamValue(item.Spec, strArray);
                     case "TCWorkType":
                         return item.WorkType == null ? null :
-                            GetObjectProperty(item.WorkType, typeof(WorkType), strArray[1]);
+                            GetObjectProperty(item.WorkType, typeof(WorkType), strArray.Length > 1 ? strArray[1] : String.Empty);
                     case "CostID":
                         Decimal resultCost = 0;
                         if (item.CostType != null)
@@ -641,7 +641,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 
         public virtual Int32 CompareTo(Object obj)
         {
-            return -1;
+            return obj is EmptyDictValue ? 0 : -1;
         }
 
         #endregion

@@ -406,7 +406,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
             ICriteria criteria = Session.CreateCriteria(typeof(Contract))
                 .SetProjection(Projections.RowCount())
-                .Add(Restrictions.Like("ContractNumber", txtTCContractNumber.Text));
+                .Add(Restrictions.Eq("ContractNumber", txtTCContractNumber.Text));
 
             if (((int)criteria.UniqueResult()) > 0)
             {
@@ -455,8 +455,9 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 {
                     nowBytes = File.ReadAllBytes(openContractPath);
                 }
-                catch (IOException)
+                catch (IOException exp)
                 {
+                    Program.TCLog.Log("Не удалось прочитать договор! Закройте его в редакторе и повторите.", LogLevel.Error, true, exp);
                     return;
                 }
 

@@ -205,6 +205,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
             {
                 message = "Тип заявителя не соответствует выбранному шаблону";
                 Program.TCLog.Log(message, LogLevel.Error, true);
+                (excelApp as Lanrinix.ExcelConnector.MSO.Application).Quit();
             }
             else
             {
@@ -225,6 +226,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                 {
                     message = "Не удается найти шаблон \n'" + template + "'\nВозможно указан неверный путь к шаблонам.";
                     Program.TCLog.Log(message, LogLevel.Error, true);
+                    (excelApp as Lanrinix.ExcelConnector.MSO.Application).Quit();
                 }
                 else
                 {
@@ -812,9 +814,9 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
 
         public void PrintTCSpecReport(Spec tcSpec)
         {
+            IApplication excelApp = new Lanrinix.ExcelConnector.MSO.Application(false);
             try
             {
-                IApplication excelApp = new Lanrinix.ExcelConnector.MSO.Application(false);
                 excelApp.Visible = false;
                 excelApp.ScreenUpdating = false;
 
@@ -827,8 +829,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                 if (tcSpec.TCApplication.LegalEntity is Individual)
                     sheet.Cells["DocTo"].Text = "Получатель: " + (tcSpec.TCApplication.LegalEntity as Individual).Name;
                 else if (tcSpec.TCApplication.LegalEntity is Organization)
-                    sheet.Cells["DocTo"].Text = "Получатель: " + tcSpec.TCApplication.Applicant.Position + " "
-                         + (tcSpec.TCApplication.LegalEntity as Organization).Name + "\n" + tcSpec.TCApplication.Applicant.FullName;
+                    sheet.Cells["DocTo"].Text = "Получатель: " + tcSpec.TCApplication.Applicant?.Position + " "
+                         + (tcSpec.TCApplication.LegalEntity as Organization).Name + "\n" + tcSpec.TCApplication.Applicant?.FullName;
                 sheet.Cells["ConsumingDevicesName"].Text = tcSpec.TCApplication.ConsumingObject.Name;
                 sheet.Cells["Address"].Text = tcSpec.TCApplication.ConsumingObject.Address.ShortView;
                 sheet.Cells["Pnom"].Text = tcSpec.TCApplication.Pmax.ToString()
@@ -865,7 +867,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                     System.IO.StringReader strReader = new System.IO.StringReader(tcSpec.AdditionalInfo);
                     while ((st = strReader.ReadLine()) != null)
                     {
-                        ps += st;
+                        ps += (i > 0 ? " " : "") + st;
                         i++;
                     }
                     sheet.Cells["AdditionalInfo"].Text = ps;
@@ -914,6 +916,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
             {
                 message = "Не удалось создать отчёт \"Технические условия\".\n" + e.Message;
                 Program.TCLog.Log(message, LogLevel.Error, true);
+                (excelApp as Lanrinix.ExcelConnector.MSO.Application).Quit();
             }
 
         }
