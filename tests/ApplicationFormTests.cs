@@ -144,7 +144,7 @@ namespace TechnologicalConnection.Tests
         }
 
         [Fact]
-        public void ReflectorShowsTheApplicationAndWritesBackFieldsAndGridRows()
+        public void ReflectorShowsTheApplicationAndWritesBackFieldsAndGridRowsAndAScanWithoutExtensionOpens()
         {
             TCApplication app = NewApplication(NewObject(true));
             using (ISession s = Program.InfoPowerRepository.GetSession())
@@ -153,6 +153,7 @@ namespace TechnologicalConnection.Tests
                 TCApplication stored = s.Get<TCApplication>(app.TCApplicationID);
                 stored.PowerOutlets.Add(new PowerOutlet(stored, "ВРУ-1", 25, 380));
                 stored.PowerOutlets.Add(new PowerOutlet(stored, "ВРУ-2", 16, 220));
+                stored.TCApplicationAttachments.Add(new TCApplicationAttachment(stored, null, "Скан", null, new byte[] { 1, 2 }, string.Empty));
                 t.Commit();
             }
             TCApplicationForm form = Open(new TCApplicationForm(app.TCApplicationID));
@@ -161,6 +162,9 @@ namespace TechnologicalConnection.Tests
             Assert.Equal(15m, Ui.Get<NumericUpDown>(form, "numPmax").Value);
             DataGridView outlets = Ui.Get<DataGridView>(form, "dgvPowerOutlets");
             Assert.Equal(new[] { "ВРУ-1", "ВРУ-2" }, outlets.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells["Name"].Value).OrderBy(n => n));
+            DataGridView attachments = Ui.Get<DataGridView>(form, "dgvTCApplicationAttachments");
+            Ui.Opening(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(attachments, new object[] { new DataGridViewCellEventArgs(attachments.Columns["AttachmentScan"].Index, 0) }));
 
             Ui.Get<TextBox>(form, "txtNotes").Text = m;
             Ui.Get<NumericUpDown>(form, "numPmax").Value = 40;

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Lanrinix.InfoPower.Hibernate.Objects;
 using Lanrinix.InfoPower.TechnologicalConnection;
@@ -112,7 +114,7 @@ namespace TechnologicalConnection.Tests
         }
 
         [Fact]
-        public void AttachControlKeepsADocumentSetAfterNull()
+        public void AttachControlKeepsADocumentSetAfterNullAndOpensTheOneItHolds()
         {
             AttachControl2 attach = new AttachControl2();
             attach.StoreDocument = null;
@@ -120,6 +122,16 @@ namespace TechnologicalConnection.Tests
             StoreDocument doc = new StoreDocument("проект.docx", DateTime.Now, new byte[] { 1 }, StoreDocumentType.ProjectAttach);
             attach.StoreDocument = doc;
             Assert.Same(doc, attach.StoreDocument);
+
+            Open(attach);
+            attach.StoreDocument = new StoreDocument("акт.txt", DateTime.Now, new byte[] { 2 }, StoreDocumentType.ProjectAttach);
+            Assert.Equal(new byte[] { 2 }, File.ReadAllBytes(Open(attach)));
+        }
+
+        private static string Open(AttachControl2 attach)
+        {
+            Ui.Opening(() => typeof(TextBox).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(attach.Controls["textAttachControl"], new object[] { EventArgs.Empty }));
+            return (string)typeof(AttachControl2).GetField("tempPath", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(attach);
         }
     }
 }

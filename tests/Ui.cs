@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -14,6 +16,18 @@ namespace TechnologicalConnection.Tests
         {
             Get<Button>(parent, name).PerformClick();
             Application.DoEvents();
+        }
+
+        // Runs a step that hands a document to the system's opener, which this machine does not have.
+        public static void Opening(Action open)
+        {
+            try
+            {
+                open();
+            }
+            catch (TargetInvocationException e) when (e.InnerException is Win32Exception)
+            {
+            }
         }
 
         public static string MessageText(Form messageBox)

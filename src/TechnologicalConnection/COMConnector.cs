@@ -37,11 +37,15 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 
         public static bool Setup()
         {
-            ConString.frm_connect frm = new ConString.frm_connect(ConnectionString);
-            frm.ShowDialog();
-            if (frm.ConnStr == ConnectionString)
+            string connStr;
+            using (ConString.frm_connect frm = new ConString.frm_connect(ConnectionString))
+            {
+                frm.ShowDialog();
+                connStr = frm.ConnStr;
+            }
+            if (connStr == ConnectionString)
                 return false;
-            config.AppSettings.Settings["ConnectionString"].Value = frm.ConnStr;
+            config.AppSettings.Settings["ConnectionString"].Value = connStr;
             config.Save(ConfigurationSaveMode.Modified);
             return true;
         }

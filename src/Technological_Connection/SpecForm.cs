@@ -223,7 +223,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             {
                 ICriteria crit = Session.CreateCriteria(typeof(Spec));
                 if ((int)crit.SetProjection(Projections.RowCount()).
-                    Add(Restrictions.Like("SpecNumber", txtSpecNumber.Text)).UniqueResult() > 0)
+                    Add(Restrictions.Eq("SpecNumber", txtSpecNumber.Text)).UniqueResult() > 0)
                 {
                     switch (MessageBox.Show("ТУ с заданным номером уже существует в системе!\n" +
                         "Нажмите \"Да\" чтобы сформировать новый номер автоматически\n" +

@@ -42,7 +42,7 @@ namespace Lanrinix.InfoPower.Hibernate.Frameworks
 
         protected DialogResult ShowDialog(Form dialog)
         {
-            if (!dialog.Visible)
+            if (Visible)
                 return dialog.ShowDialog(this);
             DialogResult result = base.ShowDialog(dialog);
             return savedOnce ? DialogResult.OK : result;

@@ -237,6 +237,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 			finally
 			{
 				if (xr != null) xr.Close();
+				ORCstream.Close();
 			}
 		}
 
@@ -273,7 +274,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 					}
 					Type propType;
 					if (target.PropertyInfo == null) propType = sourceType;
-					else propType = target.PropertyInfo.PropertyType;
+					else propType = target.PropertyInfo.PropertyType.GetGenericArguments()[0];
 					foreach (XmlNode propmap in map)
 					{
 						string property = Utils.GetAttributeValue(propmap, "property");
@@ -307,7 +308,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 						}
 						dict.Add(property, caption);
 					}
-					((target.Control as DataGridViewH)).InitTypeReflection(sourceType, dict, session);
+					((target.Control as DataGridViewH)).InitTypeReflection(propType, dict, session);
 				}
 			}
 		}

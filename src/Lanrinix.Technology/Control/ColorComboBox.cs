@@ -37,15 +37,16 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
             Graphics g = e.Graphics;
             Color color = Color.White;
             if (e.Index < this.colors.Count) color = this.colors[e.Index];
-            g.FillRectangle(new SolidBrush(color), e.Bounds);
-            if (e.Index >= 0) g.DrawString(this.Items[e.Index].ToString(), this.Font, new SolidBrush(this.ForeColor), e.Bounds);
+            using (SolidBrush brush = new SolidBrush(color)) g.FillRectangle(brush, e.Bounds);
+            if (e.Index >= 0) using (SolidBrush brush = new SolidBrush(this.ForeColor)) g.DrawString(this.Items[e.Index].ToString(), this.Font, brush, e.Bounds);
             if ((e.State & DrawItemState.Focus) != 0 && (e.State & DrawItemState.ComboBoxEdit) == 0)
             {
                 Pen p = new Pen(Color.Black);
                 p.DashStyle = DashStyle.Dot;
                 g.DrawRectangle(p, e.Bounds);
+                p.Dispose();
             }
-            else g.DrawRectangle(new Pen(color), e.Bounds);
+            else using (Pen p = new Pen(color)) g.DrawRectangle(p, e.Bounds);
         }
 
         public List<Color> Colors { get { return this.colors; } }

@@ -20,10 +20,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
 
         public override Employee ChooseObject()
         {
-            FindEmployersDialog dialog = new FindEmployersDialog(Session);
-            dialog.SetOrganization(organization);
-            if (dialog.ShowDialog() == DialogResult.OK)
-                return dialog.Selected;
+            using (FindEmployersDialog dialog = new FindEmployersDialog(Session))
+            {
+                dialog.SetOrganization(organization);
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    return dialog.Selected;
+            }
             return KeepObject;
         }
     }

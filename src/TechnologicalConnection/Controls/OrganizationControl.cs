@@ -15,9 +15,11 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
 
         public override Organization ChooseObject()
         {
-            OrganizationDialog dialog = new OrganizationDialog(KeepObject) { Session = Session };
-            if (dialog.ShowDialog() == DialogResult.OK)
-                return dialog.Result;
+            using (OrganizationDialog dialog = new OrganizationDialog(KeepObject) { Session = Session })
+            {
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    return dialog.Result;
+            }
             return KeepObject;
         }
     }

@@ -68,6 +68,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
             if (cell == null || cell.Tag == null) return;
             DataGridView dgv = cell.DataGridView;
             string tmpFile = System.IO.Path.GetTempFileName();
+            File.Delete(tmpFile);
             if (dgv.Columns["FileExt"] != null)
                 tmpFile +=(string)dgv.Rows[cell.RowIndex].Cells["FileExt"].Value;
             FileStream oFS = new FileStream(tmpFile, System.IO.FileMode.CreateNew, System.IO.FileAccess.Write);
@@ -96,7 +97,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
                     cell.Tag = buf;
                 cell.Value = string.Format("{0} байт", buf.Length);
                 System.IO.FileInfo fileinfo = new System.IO.FileInfo(ofd.FileName);
-                dgv.Rows[cell.RowIndex].Cells["FileExt"].Value = fileinfo.Extension;
+                if (dgv.Columns["FileExt"] != null)
+                    dgv.Rows[cell.RowIndex].Cells["FileExt"].Value = fileinfo.Extension;
             }
         }
         public static void cmiSaveFile_Click(object sender, EventArgs e)
@@ -107,7 +109,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
             if (cell.DataGridView.Columns["FileExt"] != null)
             {
                 sfd.DefaultExt = (string)cell.DataGridView.Rows[cell.RowIndex].Cells["FileExt"].Value;
-                sfd.Filter = string.Format("{0}|{0}|All files (*.*)|*.*", (string)cell.DataGridView.Rows[cell.RowIndex].Cells["FileExt"].Value);
+                sfd.Filter = string.Format("{0}|*{0}|All files (*.*)|*.*", (string)cell.DataGridView.Rows[cell.RowIndex].Cells["FileExt"].Value);
                 sfd.AddExtension = true;
 
             }

@@ -26,13 +26,15 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
 
         public override Individual ChooseObject()
         {
-            IndividualDialog dialog = new IndividualDialog(null);
-            dialog.Session = Session;
+            using (IndividualDialog dialog = new IndividualDialog(null))
+            {
+                dialog.Session = Session;
 
-            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                return dialog.Result;
-            else
-                return KeepObject;
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    return dialog.Result;
+                else
+                    return KeepObject;
+            }
         }
         
     }

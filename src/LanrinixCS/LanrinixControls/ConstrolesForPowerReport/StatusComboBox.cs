@@ -34,19 +34,20 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
                 case 8: argcol = Color.LightBlue; break;
             }
 
-            argraph.FillRectangle(new SolidBrush(argcol), e.Bounds);
+            using (SolidBrush brush = new SolidBrush(argcol)) argraph.FillRectangle(brush, e.Bounds);
 
             if(e.Index >= 0)
-                argraph.DrawString(appStatus[e.Index], Font, new SolidBrush(ForeColor), e.Bounds);
+                using (SolidBrush brush = new SolidBrush(ForeColor)) argraph.DrawString(appStatus[e.Index], Font, brush, e.Bounds);
 
             if ((e.State & DrawItemState.Focus) != 0 && (e.State & DrawItemState.ComboBoxEdit) == 0)
             {
                 Pen myPen = new Pen(Color.Black);
                 myPen.DashStyle = DashStyle.Dot;
                 argraph.DrawRectangle(myPen, e.Bounds);
+                myPen.Dispose();
             }
             else
-                argraph.DrawRectangle(new Pen(argcol), e.Bounds);
+                using (Pen myPen = new Pen(argcol)) argraph.DrawRectangle(myPen, e.Bounds);
         }
 
         public TCStatus SelectedStatus

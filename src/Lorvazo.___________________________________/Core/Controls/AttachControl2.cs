@@ -77,6 +77,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
             }
             set
             {
+                DeleteFile();
                 document = value; isEmpty = false;
                 if (value == null)
                 {
@@ -146,6 +147,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
                 p.StartInfo.FileName = tempPath;
                 p.StartInfo.ErrorDialog = true;
                 p.Start();
+                p.Dispose();
             }
         }
         private void DeleteFile()
@@ -156,11 +158,11 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
             {
                 String s = System.IO.Path.GetDirectoryName(tempPath);
                 System.IO.Directory.Delete(s, true);
-                tempPath = null;
             }
             catch
             {
             }
+            tempPath = null;
 
         }
 
