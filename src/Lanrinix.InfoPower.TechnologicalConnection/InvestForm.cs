@@ -22,6 +22,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 		IDictionary<PowerObject, IList<PowerObject>> heads = new Dictionary<PowerObject, IList<PowerObject>>();
 
 		bool templateFlag = false;
+		decimal printPIR;
 
 		public InvestForm() {
 			InitializeComponent();
@@ -302,6 +303,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			}
 			catch (Exception e) {
 				Program.TCLog.Log("Ошибка работы с экселом", LogLevel.Error, true, e);
+				(spreadSheet as Lanrinix.ExcelConnector.MSO.Application)?.Quit();
+				return;
 			}
 
 			int curIndex = 1;
@@ -373,8 +376,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 				row[countParams + 1] = ifCost.ToString();
 				row[countParams + 2] = GetCostFromFormula2(item, out error).ToString();
 				row[countParams + 3] = GetCostFromFormula3(item, out error).ToString();
-				row[countParams + 4] = (numericPIR.Value * ifCost / 100.0M).ToString();
-				row[countParams + 5] = ((numericPIR.Value + 100.0M) * ifCost / 100.0M).ToString();
+				row[countParams + 4] = (printPIR * ifCost / 100.0M).ToString();
+				row[countParams + 5] = ((printPIR + 100.0M) * ifCost / 100.0M).ToString();
 
 				for (int i = 0; i < row.Length + 0; i++)
 					sheet.Cells[rowC, colC + i].Text = row[i];
@@ -484,6 +487,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 
 		void backgroundPrint_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			progressBar.Value = 0;
+			if (e.Error != null)
+				Program.TCLog.Log("Ошибка работы с экселом", LogLevel.Error, true, e.Error);
 			btnExcelOut.Enabled = true;
 			btnPrint.Enabled = true;
 			btnRefresh.Enabled = true;
@@ -512,6 +517,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			}
 			progressBar.Value = 0;
 			progressBar.Maximum = printTree.Keys.Count;
+			printPIR = numericPIR.Value;
 			backgroundPrint.RunWorkerAsync(printTree);
 		}
 
@@ -538,6 +544,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			}
 
 			printTree.Add(work, newList);
+			printPIR = numericPIR.Value;
 			backgroundPrint.RunWorkerAsync(printTree);
 		}
 

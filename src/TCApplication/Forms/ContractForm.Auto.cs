@@ -219,9 +219,9 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
         private bool CreateContractText(Contract contract)
         {
+            string path = Path.GetTempPath() + "\\" + Path.GetRandomFileName();
             try
             {
-                string path = Path.GetTempPath() + "\\" + Path.GetRandomFileName();
                 Directory.CreateDirectory(path);
 
                 string fileName = BuildContract(contract, path);
@@ -232,6 +232,13 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             catch (Exception exp)
             {
                 Program.TCLog.Log("Проблема с созданием файла договора!", LogLevel.Error, true, exp);
+                try
+                {
+                    Directory.Delete(path, true);
+                }
+                catch (IOException)
+                {
+                }
                 return false;
             }
 
@@ -331,8 +338,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 }
                 else
                 {
-                    string fileName = Path.GetTempFileName();
-                    fileName += "Договор.doc";
+                    string fileName = pathDirectory + "\\Договор.doc";
                     using (FileStream fs = new FileStream(fileName, FileMode.CreateNew, FileAccess.Write))
                     {
                         byte[] bytes = contract.ContractBinary.Binaries;
