@@ -405,7 +405,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 		public void SetValidations()
 		{
 			foreach (ReflectStruct reflectData in targets)
-				reflectData.CreateControlValidations(Control_NullValidating2, DataGridViewRow_NullValidating2);
+				reflectData.CreateControlValidations(Control_NullValidating, DataGridViewRow_NullValidating);
 		}
 
 		/// <summary>
@@ -414,7 +414,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 		public void SetCheckChanges()
 		{
 			foreach (ReflectStruct reflectData in targets)
-				reflectData.CreateControlChangeCheck(ValueChange, ValueChange2);
+				reflectData.CreateControlChangeCheck(ValueChange, CellValueChange);
 		}
 
 		/// <summary>
@@ -446,12 +446,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 			SetDirty(sender as Control);
 		}
 
-		private void ValueChange2(object sender, DataGridViewCellEventArgs e)
+		private void CellValueChange(object sender, DataGridViewCellEventArgs e)
 		{
 			SetDirty(sender as Control);
 		}
 
-		private void DataGridViewRow_NullValidating2(object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
+		private void DataGridViewRow_NullValidating(object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
 		{
 			string Error = "";
 			if (provider == null) return;
@@ -492,7 +492,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 			}
 		}
 
-		private void Control_NullValidating2(object sender, System.ComponentModel.CancelEventArgs e)
+		private void Control_NullValidating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			bool Error = false;
 			if (provider == null) return;
@@ -527,7 +527,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 						foreach (DataGridViewRow dgvr in ((DataGridView)sender).Rows)
 						{
 							DataGridViewCellCancelEventArgs ev = new DataGridViewCellCancelEventArgs(0, dgvr.Index);
-							DataGridViewRow_NullValidating2(sender, ev);
+							DataGridViewRow_NullValidating(sender, ev);
 						}
 						if (provider.GetError((DataGridView)sender) != String.Empty)
 							Error = true;
@@ -758,8 +758,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 
 		public static object GetLowLevelObject(object obj, ref string str)
 		{
-			string oldstr = str;
-			string[] strArray = oldstr.Split(new char[] { '_', '.' });
+			string[] strArray = str.Split(new char[] { '_', '.' });
 			for (int i = 0; i < strArray.GetUpperBound(0); i++)
 			{
 				//если значение обернутого типа, то используем обертку а не целый класс
@@ -800,8 +799,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 
 		public static Type GetLowLevelObjectType(Type objType, ref string str)
 		{
-			string oldstr = str;
-			string[] strArray = oldstr.Split(new char[] { '_', '.' });
+			string[] strArray = str.Split(new char[] { '_', '.' });
 			for (int i = 0; i < strArray.GetUpperBound(0); i++)
 			{
 				//если значение обернутого типа, то используем обертку а не целый класс
@@ -1169,21 +1167,21 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 						case DataControlEnum.RadioButton:
 							if (val == null) val = false;
 							(ctr as RadioButton).Checked = ((bool)val) ^
-								(((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-								((ExpressionType?)ext).HasValue);
+								(ext.GetValueOrDefault() == ExpressionType.Not &&
+								ext.HasValue);
 							break;
 						case DataControlEnum.CheckBox:
 							(ctr as CheckBox).CheckState = (val != null) ?
-								(((bool)val) ^ (((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-								((ExpressionType?)ext).HasValue) ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate;
+								(((bool)val) ^ (ext.GetValueOrDefault() == ExpressionType.Not &&
+								ext.HasValue) ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate;
 							break;
 						case DataControlEnum.CheckGroup:
 							CheckGroup checkGroup = (ctr as CheckGroup);
 							if (val == null)
 								checkGroup.CheckState = checkGroup.ThreeState ? CheckState.Indeterminate : CheckState.Unchecked;
 							else
-								checkGroup.CheckState = (((bool)val) ^ (((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-								((ExpressionType?)ext).HasValue) ? CheckState.Checked : CheckState.Unchecked);
+								checkGroup.CheckState = (((bool)val) ^ (ext.GetValueOrDefault() == ExpressionType.Not &&
+								ext.HasValue) ? CheckState.Checked : CheckState.Unchecked);
 							break;
 						case DataControlEnum.DateTimePicker:
 							if (val != null && (DateTime)val < (ctr as DateTimePicker).MinDate)
@@ -1264,7 +1262,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 				{
 					case DataControlEnum.ComboBox:
 						valueObj = ObjectReflector.GetComboPos(
-							(ListControl)(ctr as ComboBox), propertyInfo.PropertyType);
+							ctr as ComboBox, propertyInfo.PropertyType);
 						break;
 					case DataControlEnum.TextBox:
 					case DataControlEnum.MaskedTextBox:
@@ -1277,12 +1275,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 								valueObj = null;
 								break;
 							case CheckState.Checked:
-								valueObj = (((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-									((ExpressionType?)ext).HasValue) ? false : true;
+								valueObj = (ext.GetValueOrDefault() == ExpressionType.Not &&
+									ext.HasValue) ? false : true;
 								break;
 							case CheckState.Unchecked:
-								valueObj = (((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-									((ExpressionType?)ext).HasValue) ? true : false;
+								valueObj = (ext.GetValueOrDefault() == ExpressionType.Not &&
+									ext.HasValue) ? true : false;
 								break;
 						}
 						break;
@@ -1293,12 +1291,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 								valueObj = null;
 								break;
 							case CheckState.Checked:
-								valueObj = (((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-									((ExpressionType?)ext).HasValue) ? false : true;
+								valueObj = (ext.GetValueOrDefault() == ExpressionType.Not &&
+									ext.HasValue) ? false : true;
 								break;
 							case CheckState.Unchecked:
-								valueObj = (((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-									((ExpressionType?)ext).HasValue) ? true : false;
+								valueObj = (ext.GetValueOrDefault() == ExpressionType.Not &&
+									ext.HasValue) ? true : false;
 								break;
 						}
 						break;
@@ -1481,7 +1479,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 									int dictid = (int)(dgvr.Cells[clm.Name].Value ?? 0);
 									val =
 										dictid == 0 ? null :
-										(object)owner.session.Get(curClmObj.GetType().GetProperty(clm.Name).PropertyType,
+										owner.session.Get(curClmObj.GetType().GetProperty(clm.Name).PropertyType,
 										(int)(dgvr.Cells[clm.Name].Value ?? 0));
 								}
 								else
@@ -1512,8 +1510,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 				}
 				if (valueSet &&
 					((DataControlType == DataControlEnum.RadioButton ?
-					((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-					((ExpressionType?)ext).HasValue : false) == false))
+					ext.GetValueOrDefault() == ExpressionType.Not &&
+					ext.HasValue : false) == false))
 					propertyInfo.SetValue(obj, valueObj, null);
 			}
 
@@ -1542,7 +1540,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 				{
 					case DataControlEnum.ComboBox:
 						valueObj = ObjectReflector.GetComboPos(
-							(ListControl)(ctr as ComboBox), propertyInfo.PropertyType);
+							ctr as ComboBox, propertyInfo.PropertyType);
 						break;
 					case DataControlEnum.TextBox:
 						valueObj = (ctr as TextBox).Text != "" ?
@@ -1553,8 +1551,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 							(ctr as MaskedTextBox).Text : (object)null;
 						break;
 					case DataControlEnum.CheckBox:
-						bool reverse = (((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-							((ExpressionType?)ext).HasValue);
+						bool reverse = (ext.GetValueOrDefault() == ExpressionType.Not &&
+							ext.HasValue);
 						switch ((ctr as CheckBox).CheckState)
 						{
 							case CheckState.Indeterminate:
@@ -1568,8 +1566,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 								break;
 						} break;
 					case DataControlEnum.RadioButton:
-						if (!(((ExpressionType?)ext).GetValueOrDefault() == ExpressionType.Not &&
-							((ExpressionType?)ext).HasValue))
+						if (!(ext.GetValueOrDefault() == ExpressionType.Not &&
+							ext.HasValue))
 							valueObj = (ctr as RadioButton).Checked;
 						break;
 					case DataControlEnum.DateTimePicker:
@@ -1688,20 +1686,20 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 						int startCount = Utils.CriteriaCount(crit);
 
 						Address address = (Address)valueObj;
-						if (((AddressBase)address).Localition != null)
-							crit.Add(Restrictions.Eq(propertyName + ".Localition", ((AddressBase)address).Localition));
-						if (((AddressBase)address).Street != null)
-							crit.Add(Restrictions.Eq(propertyName + ".Street", ((AddressBase)address).Street));
-						if (((AddressBase)address).Building != null && ((AddressBase)address).Building != string.Empty)
-							crit.Add(Restrictions.Eq(propertyName + ".Building", ((AddressBase)address).Building));
-						if (((AddressBase)address).Housing != null && ((AddressBase)address).Housing != string.Empty)
-							crit.Add(Restrictions.Eq(propertyName + ".Housing", ((AddressBase)address).Housing));
-						if (((AddressBase)address).Estate != null && ((AddressBase)address).Estate != string.Empty)
-							crit.Add(Restrictions.Eq(propertyName + ".Estate", ((AddressBase)address).Estate));
-						if (((AddressBase)address).Fraction != null && ((AddressBase)address).Fraction != string.Empty)
-							crit.Add(Restrictions.Eq(propertyName + ".Fraction", ((AddressBase)address).Fraction));
-						if (((AddressBase)address).Note != null && ((AddressBase)address).Note != string.Empty)
-							crit.Add(Restrictions.Eq(propertyName + ".Note", ((AddressBase)address).Note));
+						if (address.Localition != null)
+							crit.Add(Restrictions.Eq(propertyName + ".Localition", address.Localition));
+						if (address.Street != null)
+							crit.Add(Restrictions.Eq(propertyName + ".Street", address.Street));
+						if (address.Building != null && address.Building != string.Empty)
+							crit.Add(Restrictions.Eq(propertyName + ".Building", address.Building));
+						if (address.Housing != null && address.Housing != string.Empty)
+							crit.Add(Restrictions.Eq(propertyName + ".Housing", address.Housing));
+						if (address.Estate != null && address.Estate != string.Empty)
+							crit.Add(Restrictions.Eq(propertyName + ".Estate", address.Estate));
+						if (address.Fraction != null && address.Fraction != string.Empty)
+							crit.Add(Restrictions.Eq(propertyName + ".Fraction", address.Fraction));
+						if (address.Note != null && address.Note != string.Empty)
+							crit.Add(Restrictions.Eq(propertyName + ".Note", address.Note));
 						if (startCount < Utils.CriteriaCount(crit))
 						{
 							Utils.CreateAliases(crit, targetProperty, propertyName);
@@ -1790,7 +1788,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 				{
 					case DataControlEnum.DataGridView:
 						ctr.Validating += ceh;
-						(ctr as DataGridView).RowValidating += new DataGridViewCellCancelEventHandler(owner.DataGridViewRow_NullValidating2);
+						(ctr as DataGridView).RowValidating += new DataGridViewCellCancelEventHandler(owner.DataGridViewRow_NullValidating);
 						Type dataGridViewType = null;
 						if (propertyInfo.PropertyType.GetGenericArguments().GetLength(0) > 0)
 						{
@@ -1815,7 +1813,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 				}
 			}
 
-			public void CreateControlChangeCheck(EventHandler valueChange, DataGridViewCellEventHandler valueChange2)
+			public void CreateControlChangeCheck(EventHandler valueChange, DataGridViewCellEventHandler cellValueChange)
 			{
 				if (ctr == null || readOnly) return;
 				switch (DataControlType)
@@ -1842,7 +1840,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
 						(ctr as DateTimePicker).ValueChanged += valueChange;
 						break;
 					case DataControlEnum.DataGridView:
-						(ctr as DataGridView).CellValueChanged += valueChange2;
+						(ctr as DataGridView).CellValueChanged += cellValueChange;
 						(ctr as DataGridView).RowsAdded += new DataGridViewRowsAddedEventHandler(ReflectStruct_RowsAdded);
 						(ctr as DataGridView).RowsRemoved += new DataGridViewRowsRemovedEventHandler(ReflectStruct_RowsRemoved);
 						break;

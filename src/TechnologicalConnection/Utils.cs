@@ -488,7 +488,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
                             Lanrinix.InfoPower.Hibernate.Objects.SpecItemParam specItemParam = item.ParamByItemNum(parNum);
                             if (specItemParam != null)
                             {
-                                if (specItemParam.Id.WorkTypeParam.ParamClass == 7)
+                                if (specItemParam.Id.WorkTypeParam.ParamClass == (int)TCWorkParamType.Obj)
                                 {
                                     Int32 objId=0;
                                     if (Int32.TryParse(specItemParam.ParamValue, out objId))
@@ -508,7 +508,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection
                                     }
                                 }
                                 else
-                                    if (specItemParam.Id.WorkTypeParam.ParamClass == 6)
+                                    if (specItemParam.Id.WorkTypeParam.ParamClass == (int)TCWorkParamType.Dict)
                                     {
                                         // словарная - ищем DictItem, должны ВСЕГДА находить
                                         DictItem di = new DictItem(specItemParam.Id.WorkTypeParam.RefTypeID.Value,
