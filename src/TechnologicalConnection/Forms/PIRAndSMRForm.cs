@@ -459,9 +459,9 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             return string.Empty;
         }
 
-        private int FindCellPosition(DataGridView treeGridView1, WorkTypeParamId tcWorkTypeParamId)
+        private int FindCellPosition(DataGridView grid, WorkTypeParamId tcWorkTypeParamId)
         {
-            foreach (DataGridViewColumn column in treeGridView1.Columns)
+            foreach (DataGridViewColumn column in grid.Columns)
             {
                 if (tcWorkTypeParamId.Equals(column.Tag))
                     return column.Index;

@@ -11,7 +11,6 @@ using NHibernate.Criterion;
 using Lanrinix.InfoPower.Hibernate;
 using Lanrinix.InfoPower.Hibernate.Objects;
 using LanrinixPower;
-using ITypeEditor = System.Drawing.Design.UITypeEditor;
 using Lanrinix.InfoPower.TechnologicalConnection.Controls;
 using Lanrinix.InfoPower.TechnologicalConnection.Reports;
 using Lanrinix.InfoPower.TechnologicalConnection.Dialogs;
@@ -101,7 +100,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                                 break;
                             case TCWorkParamType.Dict:
                                 Attribute[] dictAttrs = {
-                                new EditorAttribute(typeof(CustomEditor), typeof(ITypeEditor)),
+                                new EditorAttribute(typeof(CustomEditor), typeof(UITypeEditor)),
                                 new DictAttribute(cfg.RefTypeID),
                                 paramAttr
                             };
@@ -133,7 +132,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                                 break;
                             case TCWorkParamType.Obj:
                                 Attribute[] objAttrs = {
-                                new EditorAttribute(typeof(CustomEditor), typeof(ITypeEditor)),
+                                new EditorAttribute(typeof(CustomEditor), typeof(UITypeEditor)),
                                 new ObjAttribute(cfg.RefTypeID),
                                 paramAttr
                             };
@@ -277,8 +276,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 SpecItem row = item;
                 foreach (SpecItemParam param in row.SpecItemParams)
                 {
-                    SpecItemParam deleting = param;
-                    Session.Delete(deleting);
+                    Session.Delete(param);
                 }
                 row.SpecItemParams.Clear();
             }
@@ -488,7 +486,6 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
         private string GetParamValue(int rowIndex, WorkType wt, string paramValue)
         {
-            string result = paramValue;
             string[] propWOR = paramValue.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
             if(propWOR.Length == 0)
                 return string.Empty;
@@ -642,7 +639,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                                 break;
                             case TCWorkParamType.Dict:
                                 Attribute[] dictAttrs = {
-                                new EditorAttribute(typeof(CustomEditor), typeof(ITypeEditor)),
+                                new EditorAttribute(typeof(CustomEditor), typeof(UITypeEditor)),
                                 new DictAttribute(cfg.RefTypeID),
                                 paramAttr
                             };
@@ -661,7 +658,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                                 break;
                             case TCWorkParamType.Obj:
                                 Attribute[] objAttrs = {
-                                new EditorAttribute(typeof(CustomEditor), typeof(ITypeEditor)),
+                                new EditorAttribute(typeof(CustomEditor), typeof(UITypeEditor)),
                                 new ObjAttribute(cfg.RefTypeID),
                                 paramAttr
                             };
