@@ -485,11 +485,6 @@ namespace Lanrinix.ExcelConnector.MSO
                 get { return new Border(this, index); }
             }
 
-            public IBorder this[int index]
-            {
-                get { return new Border(this, (XBordersEnum)index); }
-            }
-
             public void Apply(XBordersEnum index, XLBorderStyleValues? style, XLColor color)
             {
                 switch (index)
@@ -569,9 +564,9 @@ namespace Lanrinix.ExcelConnector.MSO
             {
                 switch (weight)
                 {
-                    case 1:
+                    case (int)XBorderWeight.xlHairline:
                         return XLBorderStyleValues.Hair;
-                    case -4138:
+                    case (int)XBorderWeight.xlMedium:
                         return XLBorderStyleValues.Medium;
                     case 4:
                         return XLBorderStyleValues.Thick;

@@ -104,7 +104,6 @@ namespace Lanrinix.ExcelConnector.Interfaces
     public interface IBorders
     {
         IBorder this[XBordersEnum index] { get; }
-        IBorder this[int index] { get; }
     }
 
     public interface IBorder

@@ -273,7 +273,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			range = sheet.Range[sheet.Cells[rowC, colC], sheet.Cells[rowC + 1, colC + l - 2]];
 			range.Font.Bold = true;
 			ObjectReflector.CreateTableBorder(range);
-			range.Borders[12].Weight = 4;
+			range.Borders[XBordersEnum.xlInsideHorizontal].Weight = 4;
 			return 2;
 		}
 
@@ -338,10 +338,9 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			}
 
 			foreach (ExelSheetInfo info in workClassToSheet.Values) {
-				ExelSheetInfo i = info;
-				i.sheet.Columns[i.colC].ColumnWidth = 10.0;
-				i.sheet.Columns[i.colC + 1].ColumnWidth = 24.0;
-				i.sheet.Columns[i.colC + 2].AutoFit();
+				info.sheet.Columns[info.colC].ColumnWidth = 10.0;
+				info.sheet.Columns[info.colC + 1].ColumnWidth = 24.0;
+				info.sheet.Columns[info.colC + 2].AutoFit();
 			}
 
 			spreadSheet.Visible = true;
@@ -351,14 +350,14 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 		private void ExcelCreateWorkTypeTable(IWorkSheet sheet, ref int rowC, int colC, ref int num, KeyValuePair<WorkType, IList<SpecItem>> pair) {
 			IDictionary<string,int> map;
 			int countParams;
-			int countSystemols = 3;
-			rowC += ExcelCreateTitleOfList2(sheet, rowC, colC, pair.Key, out countParams, out map, num, out bool oldFill, out string[] cols);
+			int countSystemCols = 3;
+			rowC += ExcelCreateTitleOfList(sheet, rowC, colC, pair.Key, out countParams, out map, num, out bool oldFill, out string[] cols);
 			num++;
 			//Заполняем таблицу
 			int upperBound = rowC;
 			int curNum = 1;
 			string[] row = new string[countParams + 6];
-			decimal[] totals = new decimal[row.Length - countSystemols];
+			decimal[] totals = new decimal[row.Length - countSystemCols];
 			foreach (SpecItem item in pair.Value) {
 				if (backgroundPrint.CancellationPending) {
 					throw new CancelExeption();
@@ -368,7 +367,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 				row[1] = "'" + item.Spec.SpecNumber;
 				row[2] = "'" + item.Spec.TRKSpecNumber;
 				for (int i = 0; i < cols.Length; i++) {
-					row[i + countSystemols] = GetParamValueFromTemplate(item, cols[i]);
+					row[i + countSystemCols] = GetParamValueFromTemplate(item, cols[i]);
 				}
 
 				bool error;
@@ -385,7 +384,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 				//Подсчитываем итого
 				for (int i = 0; i < totals.Length; i++) {
 					object total = totals[i];
-					SumValue(ref total, row[i + countSystemols]);
+					SumValue(ref total, row[i + countSystemCols]);
 					totals[i] = (decimal)total;
 				}
 				sheet.Range[sheet.Cells[rowC, colC], sheet.Cells[rowC, colC + countParams + 5]].WrapText = true;
@@ -396,7 +395,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			//Вывод Итого
 			sheet.Cells[rowC, colC].Text = "Итого:";
 			for (int i = 0; i < totals.Length; i++) {
-				sheet.Cells[rowC, colC + countSystemols + i].Value = totals[i];
+				sheet.Cells[rowC, colC + countSystemCols + i].Value = totals[i];
 			}
 			rowC++;
 
@@ -406,10 +405,10 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			ObjectReflector.CreateTableBorder(range);
 		}
 
-		private int ExcelCreateTitleOfList2(IWorkSheet sheet, int rowC, int colC, WorkType titleRow, out int l, out IDictionary<String,int> map, int num, out bool oldFill, out String[] cols) {
+		private int ExcelCreateTitleOfList(IWorkSheet sheet, int rowC, int colC, WorkType work, out int l, out IDictionary<String,int> map, int num, out bool oldFill, out String[] cols) {
 			map = new Dictionary<String, int>();
 			sheet.Cells[rowC, colC].Text = "вид работ";
-			sheet.Cells[rowC, colC + 1].Text = num.ToString() + ". " + titleRow.Description;
+			sheet.Cells[rowC, colC + 1].Text = num.ToString() + ". " + work.Description;
 			sheet.Cells[rowC + 1, colC].Text = "№п/п";
 			sheet.Range[sheet.Cells[rowC + 1, colC], sheet.Cells[rowC + 2, colC]].Merge();
 
@@ -419,17 +418,17 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			sheet.Cells[rowC + 2, colC + 2].Text = "ОАО ZALNOVIA";
 				
 			int columnI = 2;
-			if (titleRow.InvestProgramTemplate == null || titleRow.InvestProgramTemplate == String.Empty) {
+			if (work.InvestProgramTemplate == null || work.InvestProgramTemplate == String.Empty) {
 				oldFill = false;
 
 				int i = 0;
-				cols = new string[titleRow.WorkTypeParams.Count];
-				foreach (WorkTypeParam param in titleRow.WorkTypeParams) {
+				cols = new string[work.WorkTypeParams.Count];
+				foreach (WorkTypeParam param in work.WorkTypeParams) {
 					columnI += 1;
 					sheet.Cells[rowC + 1, colC + columnI].Text = param.ParamName;
-					IRange total1 = sheet.Range[sheet.Cells[rowC + 1, colC + columnI], sheet.Cells[rowC + 2, colC + columnI]];
-					total1.Merge();
-					total1.WrapText = true;
+					IRange header = sheet.Range[sheet.Cells[rowC + 1, colC + columnI], sheet.Cells[rowC + 2, colC + columnI]];
+					header.Merge();
+					header.WrapText = true;
 					cols[i] = "{" + param.Id.ParamNum + "}";
 					i++;
 				}
@@ -437,14 +436,14 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			else {
 				oldFill = false;
 
-				string[] tmplParams = titleRow.InvestProgramTemplate.Split('$');
+				string[] tmplParams = work.InvestProgramTemplate.Split('$');
 				cols = new string[tmplParams.Length / 2];
 				for (int i = 0; i < tmplParams.Length - 1; i += 2) {
 					columnI += 1;
 					sheet.Cells[rowC + 1, colC + columnI].Text = tmplParams[i];
-					IRange total1 = sheet.Range[sheet.Cells[rowC + 1, colC + columnI], sheet.Cells[rowC + 2, colC + columnI]];
-					total1.Merge();
-					total1.WrapText = true;
+					IRange header = sheet.Range[sheet.Cells[rowC + 1, colC + columnI], sheet.Cells[rowC + 2, colC + columnI]];
+					header.Merge();
+					header.WrapText = true;
 					cols[i / 2] = tmplParams[i + 1];
 				}
 			}
@@ -467,7 +466,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms {
 			range = sheet.Range[sheet.Cells[rowC, colC], sheet.Cells[rowC + 2, colC + columnI + 5]];
 			range.Font.Bold = true;
 			ObjectReflector.CreateTableBorder(range);
-			range.Borders[12].Weight = 4;
+			range.Borders[XBordersEnum.xlInsideHorizontal].Weight = 4;
 			l = columnI;
 			return 3;
 		}
