@@ -200,7 +200,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             tabCommon.TabIndex = 0;
             tabCommon.Text = "Общие данные";
             tabCommon.UseVisualStyleBackColor = true;
-            tabCommon.MouseMove += new System.Windows.Forms.MouseEventHandler(this.tabPage1_MouseMove);
+            tabCommon.MouseMove += new System.Windows.Forms.MouseEventHandler(this.tabCommon_MouseMove);
             // 
             // executorControl
             // 
@@ -858,7 +858,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             this.MinimumSize = new System.Drawing.Size(416, 357);
             this.Name = "ContractForm";
             this.Text = "Договор";
-            this.FormClosing += new FormClosingEventHandler(frmTCApplication_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(ContractForm_FormClosing);
             this.Controls.SetChildIndex(this.tabControl1, 0);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
             tabControl1.ResumeLayout(false);

@@ -110,9 +110,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
         protected override bool GetAccessRights()
         {
-            bool result = Utils.GetAccessFor(Edited.Contract);
-           
-            return result;
+            return Utils.GetAccessFor(Edited.Contract);
         }
 
         protected override bool Save()
@@ -434,7 +432,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         }
 
         // после закрытия формы удаляем временный файл
-        private void frmTCApplication_FormClosing(object sender, FormClosingEventArgs e)
+        private void ContractForm_FormClosing(object sender, FormClosingEventArgs e)
         {            
             if (openContractPath != string.Empty && File.Exists(openContractPath))
             {
@@ -502,7 +500,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             return true;
         }
 
-        private void tabPage1_MouseMove(object sender, MouseEventArgs e)
+        private void tabCommon_MouseMove(object sender, MouseEventArgs e)
         {
             if (btnSaveContract.Enabled)
                 return;

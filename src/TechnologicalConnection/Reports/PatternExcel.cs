@@ -64,8 +64,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
 
             try
             {
-                IWorkBook newApp = excelApp.WorkBooks.Add(template);
-                IWorkSheet sheet = newApp.WorkSheets[1];
+                IWorkBook book = excelApp.WorkBooks.Add(template);
+                IWorkSheet sheet = book.WorkSheets[1];
                 int m = 0;
                 int n = 2 + cols.Count * 2;
                 int i = 0;
@@ -127,13 +127,13 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
             excelApp.Visible = false;
             excelApp.ScreenUpdating = false;
             int m = 0;
-            int TestN = 2 + cols.Count * 2;
+            int n = 2 + cols.Count * 2;
             int i = 0;
 
             try
             {
-                IWorkBook newApp = excelApp.WorkBooks.Add(template);
-                IWorkSheet sheet = newApp.WorkSheets[1];
+                IWorkBook book = excelApp.WorkBooks.Add(template);
+                IWorkSheet sheet = book.WorkSheets[1];
 
                 foreach (KeyValuePair<string, string> e in cols)
                 {
@@ -144,8 +144,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                     sheet.Cells[2, 1].Text = "не заданы";
                     sheet.Cells[2, 1].Font.Bold = false;
                     m = 3;
-                    while (m < TestN - 1)
-                    { sheet.Rows[m].Delete(); TestN--; }
+                    while (m < n - 1)
+                    { sheet.Rows[m].Delete(); n--; }
                 }
                 else
                 {
@@ -161,7 +161,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                                     {
                                         sheet.Rows[m + 1].Delete();
                                         sheet.Rows[m].Delete();
-                                        TestN = TestN - 2;
+                                        n = n - 2;
                                         break;
                                     }
                                 }
@@ -175,12 +175,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                     if (sheet.Cells["geFilingDate"].Text == null && sheet.Cells["leFilingDate"].Text == null)
                     {
                         if (sheet.Cells["FilingDateCell"] != null)
-                        { sheet.Rows[sheet.Cells["FilingDateCell"].Top].Delete(); TestN--; }
+                        { sheet.Rows[sheet.Cells["FilingDateCell"].Top].Delete(); n--; }
                     }
 
                 }
 
-                ObjectReflector.ReflectDataGridViewToExcel(dgv, sheet, TestN, i, true);
+                ObjectReflector.ReflectDataGridViewToExcel(dgv, sheet, n, i, true);
 
             }
             finally
@@ -232,8 +232,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                 {
                     try
                     {
-                        IWorkBook newApp = excelApp.WorkBooks.Add(template);
-                        IWorkSheet sheet = newApp.Sheets[1];
+                        IWorkBook book = excelApp.WorkBooks.Add(template);
+                        IWorkSheet sheet = book.Sheets[1];
 
                         if (applicantType == 2) sheet.Cells["Title"].Text += " не превышает 750кВА";
 
@@ -821,8 +821,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
                 excelApp.ScreenUpdating = false;
 
                 string template = COMConnector.TemplatePath + @"\" + "TCAppSheets\\ТехУсловия.xls";
-                IWorkBook newApp = excelApp.WorkBooks.Add(template);
-                IWorkSheet sheet = newApp.Sheets[1];
+                IWorkBook book = excelApp.WorkBooks.Add(template);
+                IWorkSheet sheet = book.Sheets[1];
 
                 sheet.Cells["DocDateNo"].Text = "№ " + tcSpec.SpecNumber + (tcSpec.IssueDate != null ? " от " + tcSpec.IssueDate.Value.ToShortDateString() : "");
 

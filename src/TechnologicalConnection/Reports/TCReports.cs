@@ -538,31 +538,31 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
             else if( item.WorkType != null )
                 result += ":";
 
-            foreach (SpecItemParam module in item.SpecItemParams)
+            foreach (SpecItemParam param in item.SpecItemParams)
             {
-                result = result + " " + module.Id.WorkTypeParam.ParamName + " = ";
-                switch ((TCWorkParamType)module.Id.WorkTypeParam.ParamClass)
+                result = result + " " + param.Id.WorkTypeParam.ParamName + " = ";
+                switch ((TCWorkParamType)param.Id.WorkTypeParam.ParamClass)
                 {
                     case TCWorkParamType.String:
-                        result += module.ParamValue;
+                        result += param.ParamValue;
                         break;
 
                     case TCWorkParamType.Int:
-                        result += module.ParamValue;
+                        result += param.ParamValue;
                         break;
 
                     case TCWorkParamType.Float:
-                        result += module.ParamValue;
+                        result += param.ParamValue;
                         break;
 
                     case TCWorkParamType.Date:
-                        result += module.ParamValue;
+                        result += param.ParamValue;
                         break;
 
                     case TCWorkParamType.Dict:
-                        if (module.Id.WorkTypeParam.RefTypeID != null)
+                        if (param.Id.WorkTypeParam.RefTypeID != null)
                         {
-                            DictItem dict = new DictItem(module.Id.WorkTypeParam.RefTypeID.Value, Convert.ToInt32(module.ParamValue, 10));
+                            DictItem dict = new DictItem(param.Id.WorkTypeParam.RefTypeID.Value, Convert.ToInt32(param.ParamValue, 10));
                             result += dict.Description;
                         }
                         else
@@ -573,12 +573,12 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Reports
 
                     case TCWorkParamType.Obj:
 
-                        PowerObject jsonValue = Program.InfoPowerRepository.GetStatelessSession().Get<PowerObject>((int.Parse(module.ParamValue)));
-                        result += jsonValue.Name;
+                        PowerObject powerObject = Program.InfoPowerRepository.GetStatelessSession().Get<PowerObject>((int.Parse(param.ParamValue)));
+                        result += powerObject.Name;
                         break;
 
                     default:
-                        result += "неизвестный тип работы " + module.Id.WorkTypeParam.ParamClass.ToString();
+                        result += "неизвестный тип работы " + param.Id.WorkTypeParam.ParamClass.ToString();
                         break;
                 }
                 result += "; ";
