@@ -224,9 +224,9 @@ namespace TechnologicalConnection.Tests
                     ConsumingObject co = Shared(b, out app3);
                     SpecAndContract(b, app3);
                     SpecAndContract(b, App(b, Chain(b, m + "-o"), m + "-o"));
-                    ConsumingObject building = Chain(b, m + "-b");
-                    ((Address)building.Address).AddressExtra = new AddressExtra { Flat = "пом. 1" };
-                    SpecAndContract(b, App(b, building, m + "-b"));
+                    ConsumingObject buildingObject = Chain(b, m + "-b");
+                    buildingObject.Address.AddressExtra = new AddressExtra { Flat = "пом. 1" };
+                    SpecAndContract(b, App(b, buildingObject, m + "-b"));
                     b.Save(new ConsumingObject { Name = m + "-c", Address = co.Address, Building = co.Building });
                     SpecAndContract(b, App(b, co, m + "-2"));
                     t.Commit();

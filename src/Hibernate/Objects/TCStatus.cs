@@ -7,7 +7,7 @@ namespace Lanrinix.InfoPower.Hibernate.Objects
         NoEndDate = 2,
         NoTU = 3,
         NoContract = 4,
-        Hurrying4 = 5,
+        Hurrying = 5,
         Over = 6,
         Old = 8
     }

@@ -12,7 +12,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
     {
         private Button buttonAttachControl;
         private TextBox textAttachControl;
-        private EventHandler ac;
+        private EventHandler objectChange;
         private StoreDocument document;
         private StoreDocumentType storeDocumentType;
         private IContainer components = null;
@@ -119,7 +119,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
                         FileName = Path.GetFileName(openFileDialog.FileName);
                         document.AddDate = DateTime.Now;
                         DeleteFile();
-                        if (ac != null) ac(this, EventArgs.Empty);
+                        if (objectChange != null) objectChange(this, EventArgs.Empty);
                     }
                     isEmpty = false;
                 }
@@ -173,11 +173,11 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
         {
             add
             {
-                ac += value;
+                objectChange += value;
             }
             remove
             {
-                ac -= value;
+                objectChange -= value;
             }
         }
 

@@ -20,7 +20,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
             if (dgv == null || e.ColumnIndex == -1 || e.RowIndex == -1) return;
             if (!dgv.Columns[e.ColumnIndex].Equals(this)) return;
 
-            int objectId = ((IPowerInfoSystem)COMConnector.PIS).SelectObjectIDInventEx(PowerObjectTypesConstants.poNone, "Объект электросети", true, false);
+            int objectId = COMConnector.PIS.SelectObjectIDInventEx(PowerObjectTypesConstants.poNone, "Объект электросети", true, false);
             if (objectId == -1) return;
             PowerObject obj = Program
                 .InfoPowerRepository

@@ -20,10 +20,9 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
 
         public override PowerObject ChooseObject()
         {
-            int id = ((IPowerInfoSystem)COMConnector.PIS).SelectObjectIDInventEx(default(PowerObjectTypesConstants), "Выберете объект электросети", true, false);
+            int id = COMConnector.PIS.SelectObjectIDInventEx(PowerObjectTypesConstants.poNone, "Выберете объект электросети", true, false);
             if (id == -1) return KeepObject;
-            PowerObject obj = Session.Get<PowerObject>(id);
-            return obj;
+            return Session.Get<PowerObject>(id);
         }
     }
 }

@@ -28,10 +28,10 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
                 case (int)TCStatus.NoEndDate: argcol = Color.Gray; break;
                 case (int)TCStatus.NoTU: argcol = Color.Orange; break;
                 case (int)TCStatus.NoContract: argcol = Color.GreenYellow; break;
-                case (int)TCStatus.Hurrying4: argcol = Color.Yellow; break;
+                case (int)TCStatus.Hurrying: argcol = Color.Yellow; break;
                 case (int)TCStatus.Over: argcol = Color.Red; break;
                 case 7: argcol = Color.Cyan; break;
-                case 8: argcol = Color.LightBlue; break;
+                case (int)TCStatus.Old: argcol = Color.LightBlue; break;
             }
 
             using (SolidBrush brush = new SolidBrush(argcol)) argraph.FillRectangle(brush, e.Bounds);
@@ -60,7 +60,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls
                     case 2: return TCStatus.NoEndDate;
                     case 3: return TCStatus.NoTU;
                     case 4: return TCStatus.NoContract;
-                    case 5: return TCStatus.Hurrying4;
+                    case 5: return TCStatus.Hurrying;
                     case 6: return TCStatus.Over;
                     case 8: return TCStatus.Old;
                 }

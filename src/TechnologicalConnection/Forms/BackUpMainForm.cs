@@ -18,7 +18,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
     public partial class BackUpMainForm : Form
     {
         private string conectionString;
-        Lanrinix.InfoPower.Hibernate.Repository infoPowerRepository = null;
+        Lanrinix.InfoPower.Hibernate.Repository backupRepository = null;
 
 
         public BackUpMainForm()
@@ -31,18 +31,18 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
         void btnChooseBD_Click(object sender, EventArgs e)
         {
-            ConString.frm_connect conStr = new ConString.frm_connect(this.conectionString);
-            conStr.ShowDialog();
+            ConString.frm_connect connectDialog = new ConString.frm_connect(this.conectionString);
+            connectDialog.ShowDialog();
 
-            this.conectionString = conStr.ConnStr;
+            this.conectionString = connectDialog.ConnStr;
 
             try
             {
-                if (infoPowerRepository != null)
-                    infoPowerRepository.Session.Close();
-                infoPowerRepository = new Lanrinix.InfoPower.Hibernate.Repository(this.conectionString, COMConnector.ServerType);
-                infoPowerRepository.Open();
-                infoPowerRepository.Session.FlushMode = NHibernate.FlushMode.Commit;
+                if (backupRepository != null)
+                    backupRepository.Session.Close();
+                backupRepository = new Lanrinix.InfoPower.Hibernate.Repository(this.conectionString, COMConnector.ServerType);
+                backupRepository.Open();
+                backupRepository.Session.FlushMode = NHibernate.FlushMode.Commit;
             }
             catch (Exception ex)
             {
@@ -71,17 +71,17 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         private void btnBuildings_Click(object sender, EventArgs e)
         {
             ChooseDialog<BuildingsControl, Building> dlg = new ChooseDialog<BuildingsControl, Building>();
-            dlg.Repository = infoPowerRepository;
+            dlg.Repository = backupRepository;
             dlg.ShowDialog();
             if (dlg.Selected != null)
             {
-                ISession backupSession = Program.InfoPowerRepository.Session;
-                ISession oldSession = infoPowerRepository.Session;
+                ISession targetSession = Program.InfoPowerRepository.Session;
+                ISession oldSession = backupRepository.Session;
 
-                Building b = (Building)dlg.Selected;
+                Building b = dlg.Selected;
 
 
-                Building testBuilding = backupSession.Get<Building>(b.ID);
+                Building testBuilding = targetSession.Get<Building>(b.ID);
                 if (testBuilding != null)
                 {
                     MessageBox.Show("Такой объект уже есть");
@@ -91,8 +91,8 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
                 //сперва проверим, нет ли уже такого адресса
                 AddressBase baseAdress = new AddressBase();
-                baseAdress.Localition = GetLocalValue(b.Address.Localition, oldSession, backupSession);
-                baseAdress.Street = GetLocalValue(b.Address.Street, oldSession, backupSession);
+                baseAdress.Localition = GetLocalValue(b.Address.Localition, oldSession, targetSession);
+                baseAdress.Street = GetLocalValue(b.Address.Street, oldSession, targetSession);
                 baseAdress.Building = b.Address.Building;
                 baseAdress.Estate = b.Address.Estate;
                 baseAdress.EstateType = b.Address.EstateType;
@@ -100,7 +100,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 baseAdress.Housing = b.Address.Housing;
                 baseAdress.Note = b.Address.Note;
 
-                ICriteria crit = Utils.AddressControlToBuilding(baseAdress).GetExecutableCriteria(backupSession);
+                ICriteria crit = Utils.AddressControlToBuilding(baseAdress).GetExecutableCriteria(targetSession);
                 IList<Building> buildings = crit.List<Building>();
                 if (buildings.Count > 0)
                 {
@@ -110,17 +110,17 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                try
                 {
                     
-                    Building newBuilding = (Building)backupSession.Merge(b);
+                    Building newBuilding = targetSession.Merge(b);
 
                     
                     foreach (ConsumingObject co in b.ConsumingObjects)
                     {
-                        ConsumingObject tcco = GetConsumingObject(backupSession, co, newBuilding);
+                        ConsumingObject tcco = GetConsumingObject(targetSession, co, newBuilding);
                         if (tcco == null)
                             return;
                         newBuilding.ConsumingObjects.Add(tcco);
                     }
-                    backupSession.SaveOrUpdate(newBuilding);
+                    targetSession.SaveOrUpdate(newBuilding);
                 }
                 catch (Exception ex)
                 {
@@ -132,29 +132,29 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         private void btnConsumingObjects_Click(object sender, EventArgs e)
         {
             ChooseDialog<ConsumingObjectsControl, ConsumingObject> dlg = new ChooseDialog<ConsumingObjectsControl, ConsumingObject>();
-            dlg.Repository = infoPowerRepository;
+            dlg.Repository = backupRepository;
             dlg.ShowDialog();
             if (dlg.Selected != null)
             {
-                ISession backupSession = Program.InfoPowerRepository.Session;
-                ConsumingObject c = (ConsumingObject)dlg.Selected;
+                ISession targetSession = Program.InfoPowerRepository.Session;
+                ConsumingObject c = dlg.Selected;
 
 
-                ConsumingObject testConsumingObject = backupSession.Get<ConsumingObject>(c.ID);
+                ConsumingObject testConsumingObject = targetSession.Get<ConsumingObject>(c.ID);
                 if (testConsumingObject != null)
                 {
                     MessageBox.Show("Такой объект уже есть");
                     return;
                 }
 
-                Building building = backupSession.Get<Building>(c.Building.ID);
+                Building building = targetSession.Get<Building>(c.Building.ID);
                 if (building == null)
                 {
                     MessageBox.Show("Нет соответствующего здания");
                     return;
                 }
 
-                GetConsumingObject(backupSession, c, building);
+                GetConsumingObject(targetSession, c, building);
             }
         }
 
@@ -167,7 +167,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 StoreDocument backUpSd = co.SingleLineDiagram;
                 co.SingleLineDiagram = null;
                 co.Building = building;
-                tcco = (ConsumingObject)session.Merge(co);
+                tcco = session.Merge(co);
 
                 tcco.SingleLineDiagram = GetStoreDocument(backUpSd, session);
                 foreach (TCApplication tca in co.TCApplications)
@@ -194,26 +194,26 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         private void btnApplications_Click(object sender, EventArgs e)
         {
             ChooseDialog<TCApplicationsControls, TCApplication> dlg = new ChooseDialog<TCApplicationsControls, TCApplication>();
-            dlg.Repository = infoPowerRepository;
+            dlg.Repository = backupRepository;
             dlg.ShowDialog();
             if (dlg.Selected != null)
             {
-                ISession backupSession = Program.InfoPowerRepository.Session;
-                TCApplication app = (TCApplication)dlg.Selected;
-                TCApplication testApplication = backupSession.Get<TCApplication>(app.TCApplicationID);
+                ISession targetSession = Program.InfoPowerRepository.Session;
+                TCApplication app = dlg.Selected;
+                TCApplication testApplication = targetSession.Get<TCApplication>(app.TCApplicationID);
                 if (testApplication != null)
                 {
                     MessageBox.Show("Такая заявка уже есть");
                     return;
                 }
 
-                ConsumingObject tcco = backupSession.Get<ConsumingObject>(app.ConsumingObject.ID);
+                ConsumingObject tcco = targetSession.Get<ConsumingObject>(app.ConsumingObject.ID);
                 if (tcco == null)
                 {
                     MessageBox.Show("Нет соответствующего объекта электроснабжения!");
                     return;
                 }
-                TCApplication testApp = GetApplication(backupSession, app, tcco);
+                TCApplication testApp = GetApplication(targetSession, app, tcco);
                 if (testApp!=null)
                     MessageBox.Show("Успешно сохранили!");
             }
@@ -224,14 +224,14 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
             Lanrinix.InfoPower.Hibernate.Objects.TCApplicationCause cause = session.Get<TCApplicationCause>(app.TCApplicationCause.TCApplicationCauseID);
             TCApplication tcApp = new TCApplication(co, cause, app.TCApplicationNumber);
             tcApp.TCApplicationID = app.TCApplicationID;
-            tcApp.LegalEntity = GetLocalValue(app.LegalEntity, infoPowerRepository.Session,session);
+            tcApp.LegalEntity = GetLocalValue(app.LegalEntity, backupRepository.Session,session);
 
             ITransaction t = session.BeginTransaction();
 
             try
             {
                 session.Save(tcApp);
-                tcApp.Applicant = GetLocalValue(app.Applicant, infoPowerRepository.Session, session);
+                tcApp.Applicant = GetLocalValue(app.Applicant, backupRepository.Session, session);
                 tcApp.ApplicantAgentContactInfo = app.ApplicantAgentContactInfo;
                 tcApp.ApplicantAgentName = app.ApplicantAgentName;
                 tcApp.ApplicantAgentPosition = app.ApplicantAgentPosition;
@@ -239,7 +239,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 tcApp.Attach = GetStoreDocument(app.Attach, session);
                 tcApp.Category = app.Category;
                 tcApp.ConsumerClassID = app.ConsumerClassID;
-                tcApp.Executor = GetLocalValue(app.Executor, infoPowerRepository.Session, session);
+                tcApp.Executor = GetLocalValue(app.Executor, backupRepository.Session, session);
                 tcApp.FilingDate = app.FilingDate;
                 tcApp.GeneratorsInfo = app.GeneratorsInfo;
                 tcApp.IsExecuteComplite = app.IsExecuteComplite;
@@ -249,7 +249,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 tcApp.NoContract = app.NoContract;
                 tcApp.Notes = app.Notes;
                 tcApp.PAdding = app.PAdding;
-                tcApp.ParentApplication = GetLocalValue(app.ParentApplication, infoPowerRepository.Session, session);
+                tcApp.ParentApplication = GetLocalValue(app.ParentApplication, backupRepository.Session, session);
                 tcApp.PerformanceDate = app.PerformanceDate;
                 tcApp.Pmax = app.Pmax;
                 tcApp.Pmin = app.Pmin;
@@ -257,7 +257,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 tcApp.ProjectEndDate = app.ProjectEndDate;
                 tcApp.Qmax = app.Qmax;
                 tcApp.Qmin = app.Qmin;
-                tcApp.RefusalReason = GetLocalValue(app.RefusalReason, infoPowerRepository.Session, session);
+                tcApp.RefusalReason = GetLocalValue(app.RefusalReason, backupRepository.Session, session);
                 tcApp.RequestedFulfilmentDate = app.RequestedFulfilmentDate;
                 tcApp.ShortSpec = app.ShortSpec;
                 tcApp.SiteSupplyDate = app.SiteSupplyDate;
@@ -271,7 +271,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
                 foreach (TCApplicationAttachment tcaa in app.TCApplicationAttachments)
                 {
-                    TCApplicationAttachmentType attType = GetLocalValue(tcaa.TCApplicationAttachmentType, infoPowerRepository.Session, session);
+                    TCApplicationAttachmentType attType = GetLocalValue(tcaa.TCApplicationAttachmentType, backupRepository.Session, session);
                     TCApplicationAttachment newTcaa = new TCApplicationAttachment(tcApp, attType, tcaa.AttachmentName, tcaa.AttachmentDate, tcaa.AttachmentScan, tcaa.FileExt);
                     tcApp.TCApplicationAttachments.Add(newTcaa);
                 }
@@ -307,20 +307,20 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         private void btnSpecs_Click(object sender, EventArgs e)
         {
             SpecsDialog dlg = new SpecsDialog();
-            dlg.Repository = infoPowerRepository;
+            dlg.Repository = backupRepository;
             dlg.ShowDialog();
             if (dlg.Selected != null)
             {
-                ISession backupSession = Program.InfoPowerRepository.Session;
-                Lanrinix.InfoPower.Hibernate.Objects.Spec spec = (Lanrinix.InfoPower.Hibernate.Objects.Spec)dlg.Selected;
-                Lanrinix.InfoPower.Hibernate.Objects.Spec sp = backupSession.Get<Lanrinix.InfoPower.Hibernate.Objects.Spec>(spec.SpecID);
+                ISession targetSession = Program.InfoPowerRepository.Session;
+                Lanrinix.InfoPower.Hibernate.Objects.Spec spec = dlg.Selected;
+                Lanrinix.InfoPower.Hibernate.Objects.Spec sp = targetSession.Get<Lanrinix.InfoPower.Hibernate.Objects.Spec>(spec.SpecID);
                 if (sp != null)
                 {
                     MessageBox.Show("Такое ТУ уже есть в базе");
                     return;
                 }
 
-                TCApplication tcApplication = backupSession.Get<TCApplication>(spec.TCApplication.TCApplicationID);
+                TCApplication tcApplication = targetSession.Get<TCApplication>(spec.TCApplication.TCApplicationID);
                 if (tcApplication == null)
                 {
                     MessageBox.Show("Нет соответствующей заявки для ТУ");
@@ -329,7 +329,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 Program.InfoPowerRepository.BeginTransaction();
                 try
                 {
-                    GetSpec(backupSession, spec, tcApplication);
+                    GetSpec(targetSession, spec, tcApplication);
                     Program.InfoPowerRepository.CommitTransaction();
                     MessageBox.Show("Успешно сохранили!");
                 }
@@ -379,20 +379,20 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
         private void btnContracts_Click(object sender, EventArgs e)
         {
             ChooseDialog<ContractsControl, Contract> dlg = new ChooseDialog<ContractsControl, Contract>();
-            dlg.Repository = infoPowerRepository;
+            dlg.Repository = backupRepository;
             dlg.ShowDialog();
             if (dlg.Selected != null)
             {
-                ISession backupSession = Program.InfoPowerRepository.Session;
-                Contract contract = (Contract)dlg.Selected;
-                Contract testContract = backupSession.Get<Contract>(contract.ContractID);
+                ISession targetSession = Program.InfoPowerRepository.Session;
+                Contract contract = dlg.Selected;
+                Contract testContract = targetSession.Get<Contract>(contract.ContractID);
                 if (testContract != null)
                 {
                     MessageBox.Show("Такой договор уже есть в базе");
                     return;
                 }
 
-                TCApplication tcApplication = backupSession.Get<TCApplication>(contract.TCApplication.TCApplicationID);
+                TCApplication tcApplication = targetSession.Get<TCApplication>(contract.TCApplication.TCApplicationID);
                 if (tcApplication == null)
                 {
                     MessageBox.Show("Нет соответствующей заявки для договора");
@@ -401,7 +401,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
                 Program.InfoPowerRepository.BeginTransaction();
                 try
                 {
-                    GetContract(backupSession, contract, tcApplication);
+                    GetContract(targetSession, contract, tcApplication);
                     Program.InfoPowerRepository.CommitTransaction();
                     MessageBox.Show("Успешно сохранили!");
                 }

@@ -25,10 +25,10 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls.Dialogs
         {
             Hide();
             Organization organization = legalentity as Organization;
-            OrganizationDialog od = new OrganizationDialog(organization) { Session = session };
-            if (od.ShowDialog(parentForm) == DialogResult.OK)
+            OrganizationDialog organizationDialog = new OrganizationDialog(organization) { Session = session };
+            if (organizationDialog.ShowDialog(parentForm) == DialogResult.OK)
             {
-                legalentity = od.Result;
+                legalentity = organizationDialog.Result;
                 DialogResult = DialogResult.OK;
             }
             else
@@ -39,11 +39,11 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Controls.Dialogs
         {
             Hide();
             Individual individual = legalentity as Individual;
-            IndividualDialog id = new IndividualDialog(individual) {Session = session};
-            id.StartPosition = FormStartPosition.CenterParent;
-            if (id.ShowDialog(parentForm) == DialogResult.OK)
+            IndividualDialog individualDialog = new IndividualDialog(individual) {Session = session};
+            individualDialog.StartPosition = FormStartPosition.CenterParent;
+            if (individualDialog.ShowDialog(parentForm) == DialogResult.OK)
             {
-                legalentity = id.Result;
+                legalentity = individualDialog.Result;
                 DialogResult = DialogResult.OK;
             }
             else
