@@ -23,11 +23,13 @@ namespace TechnologicalConnection.Tests
         private readonly Timer timer = new Timer { Interval = 100 };
         private readonly BackUpMainForm form;
         private string choose;
+        private string connection;
 
         public RestoreTests()
         {
             Program.StartInit();
             backupConnection = new NpgsqlConnectionStringBuilder(COMConnector.ConnectionString) { Database = Program.InfoPowerRepository.Session.Connection.Database + "_backup" }.ToString();
+            connection = backupConnection;
             if (backup == null)
             {
                 backup = new Repository(backupConnection, COMConnector.ServerType);
@@ -124,6 +126,19 @@ namespace TechnologicalConnection.Tests
         }
 
         [Fact]
+        public void AfterADatabaseThatCannotBeOpenedTheRightOneIsChosen()
+        {
+            connection = new NpgsqlConnectionStringBuilder(backupConnection) { Database = "tc_nosuch" }.ToString();
+            Restore("btnChooseBD", null);
+            connection = backupConnection;
+            Restore("btnChooseBD", null);
+            Restore("btnApplications", m + "-2");
+            Assert.Equal(2, messages.Count);
+            Assert.StartsWith("Скорее всего база устарела, надо пропатчить", messages[0]);
+            Assert.Equal(Saved, messages[1]);
+        }
+
+        [Fact]
         public void RecordsAlreadyThereOrWithoutTheirParentAreRefused()
         {
             Restore("btnBuildings", m + "-s");
@@ -166,7 +181,7 @@ namespace TechnologicalConnection.Tests
                 Control[] grids = f.Controls.Find("dgvList", true);
                 if (f is ConString.frm_connect)
                 {
-                    f.Controls.OfType<TextBox>().First().Text = backupConnection;
+                    f.Controls.OfType<TextBox>().First().Text = connection;
                     f.AcceptButton.PerformClick();
                 }
                 else if (f.GetType().Name == "MessageBoxForm")

@@ -38,7 +38,7 @@ namespace Lanrinix.InfoPower.TechnologicalConnection.Forms
 
             try
             {
-                if (backupRepository != null)
+                if (backupRepository != null && backupRepository.Session != null)
                     backupRepository.Session.Close();
                 backupRepository = new Lanrinix.InfoPower.Hibernate.Repository(this.conectionString, COMConnector.ServerType);
                 backupRepository.Open();
